@@ -1,0 +1,154 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+[Serializable]
+public class Level10Hostess : MonoBehaviour
+{
+    private int largeur;
+    private int hauteur;
+    private int margeG;
+    private int margeH;
+    private bool ecran;
+    private bool ecranExplic1;
+    private bool ecranExplic2;
+    private bool ecranExplic3;
+    private bool ecranExplic4;
+    private bool ecranTeleport;
+    private bool e1;
+    private bool e2;
+    public AudioClip clickme;
+    public AudioClip bonjourVoyageur;
+    public AudioClip cEstTresSimple;
+    public Texture2D image1;
+    public Texture2D image2;
+    public Texture2D image3;
+    public Texture2D image4;
+    public Transform joueur;
+    public Transform destination1;
+    public Transform destination2;
+    private GameObject cam;
+    public GameObject interro;
+    public Level10Hostess()
+    {
+        this.largeur = 300;
+        this.hauteur = 260;
+        this.margeG = 10;
+        this.margeH = 10;
+    }
+    public virtual void Start()
+    {
+        this.cam = GameObject.FindWithTag("MainCamera");
+    }
+    public virtual void OnMouseDown()
+    {
+        this.GetComponent<AudioSource>().PlayOneShot(this.bonjourVoyageur);
+        this.ecran = true;
+    }
+    public virtual void OnGUI()
+    {
+        if (this.ecran)
+        {
+            this.interro.SetActive(false);
+            GUI.BeginGroup(new Rect(((float)this.margeG), ((float)this.margeH), ((float)this.largeur), ((float)this.hauteur)));
+            GUI.Box(new Rect(((float)0), ((float)0), ((float)this.largeur), ((float)this.hauteur)), "Hotesse d\'accueil");
+            GUI.Label(new Rect(((float)10), ((float)20), ((float)280), ((float)80)), "Bienvenue au 10eme niveau : un espace réservé aux hautes dimensions. Vous y trouverez la salle de méditation");
+            if (GUI.Button(new Rect(((float)40), ((float)120), ((float)220), ((float)30)), "Comment deplacer mon avatar ?"))
+            {
+                this.GetComponent<AudioSource>().PlayOneShot(this.cEstTresSimple);
+                this.ecranExplic1 = true;
+                this.ecran = false;
+            }
+            if (GUI.Button(new Rect(((float)40), ((float)160), ((float)220), ((float)30)), "Je voudrais me teleporter"))
+            {
+                this.ecranTeleport = true;
+                this.ecran = false;
+            }
+            if (GUI.Button(new Rect(((float)220), ((float)220), ((float)70), ((float)30)), "Au revoir"))
+            {
+                this.ecran = false;
+                this.interro.SetActive(true);
+            }
+            GUI.EndGroup();
+        }
+        if (this.ecranExplic1)
+        {
+            GUI.BeginGroup(new Rect(((float)this.margeG), ((float)this.margeH), ((float)this.largeur), ((float)this.hauteur)));
+            GUI.Box(new Rect(((float)0), ((float)0), ((float)this.largeur), ((float)this.hauteur)), this.image1);
+            if (GUI.Button(new Rect(((float)220), ((float)220), ((float)70), ((float)30)), "Suivant >>"))
+            {
+                this.ecranExplic2 = true;
+                this.ecranExplic1 = false;
+            }
+            GUI.EndGroup();
+        }
+        if (this.ecranExplic2)
+        {
+            GUI.BeginGroup(new Rect(((float)this.margeG), ((float)this.margeH), ((float)this.largeur), ((float)this.hauteur)));
+            GUI.Box(new Rect(((float)0), ((float)0), ((float)this.largeur), ((float)this.hauteur)), this.image2);
+            if (GUI.Button(new Rect(((float)220), ((float)220), ((float)70), ((float)30)), "Suivant >>"))
+            {
+                this.ecranExplic3 = true;
+                this.ecranExplic2 = false;
+            }
+            GUI.EndGroup();
+        }
+        if (this.ecranExplic3)
+        {
+            GUI.BeginGroup(new Rect(((float)this.margeG), ((float)this.margeH), ((float)this.largeur), ((float)this.hauteur)));
+            GUI.Box(new Rect(((float)0), ((float)0), ((float)this.largeur), ((float)this.hauteur)), this.image3);
+            if (GUI.Button(new Rect(((float)220), ((float)220), ((float)70), ((float)30)), "Suivant >>"))
+            {
+                this.ecranExplic4 = true;
+                this.ecranExplic3 = false;
+            }
+            GUI.EndGroup();
+        }
+        if (this.ecranExplic4)
+        {
+            GUI.BeginGroup(new Rect(((float)this.margeG), ((float)this.margeH), ((float)this.largeur), ((float)this.hauteur)));
+            GUI.Box(new Rect(((float)0), ((float)0), ((float)this.largeur), ((float)this.hauteur)), this.image4);
+            if (GUI.Button(new Rect(((float)220), ((float)220), ((float)70), ((float)30)), "Merci !"))
+            {
+                this.ecranExplic4 = false;
+                this.interro.SetActive(true);
+            }
+            GUI.EndGroup();
+        }
+        if (this.ecranTeleport)
+        {
+            GUI.BeginGroup(new Rect(((float)this.margeG), ((float)this.margeH), ((float)this.largeur), ((float)this.hauteur)));
+            GUI.Box(new Rect(((float)0), ((float)0), ((float)this.largeur), ((float)this.hauteur)), "Hotesse d\'accueil");
+            GUI.Label(new Rect(((float)10), ((float)20), ((float)280), ((float)20)), "Tres bien, ou voulez-vous que je vous teleporte ?");
+            if (GUI.Button(new Rect(((float)40), ((float)60), ((float)220), ((float)30)), "Salle de méditation"))
+            {
+                this.StartCoroutine(Teleport1());
+                this.ecranTeleport = false;
+            }
+            if (GUI.Button(new Rect(((float)40), ((float)100), ((float)220), ((float)30)), "Etage du dessus"))
+            {
+                this.StartCoroutine(Teleport2());
+                this.ecranTeleport = false;
+                this.interro.SetActive(true);
+            }
+            if (GUI.Button(new Rect(((float)220), ((float)220), ((float)70), ((float)30)), "Au revoir"))
+            {
+                this.ecranTeleport = false;
+                this.interro.SetActive(true);
+            }
+            GUI.EndGroup();
+        }
+    }
+    public virtual IEnumerator Teleport1()
+    {
+        this.cam.GetComponent<Animation>().Play();
+        yield return new WaitForSeconds(((float)1));
+        this.joueur.transform.position = this.destination1.position;
+    }
+    public virtual IEnumerator Teleport2()
+    {
+        this.cam.GetComponent<Animation>().Play();
+        yield return new WaitForSeconds(((float)1));
+        this.joueur.transform.position = this.destination2.position;
+    }
+}

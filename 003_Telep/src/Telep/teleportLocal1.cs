@@ -1,0 +1,46 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class TeleportLocal1 : MonoBehaviour
+{
+	public Transform destination;
+
+	public Transform joueur;
+
+	private GameObject cam;
+
+	public virtual void Start()
+	{
+		cam = GameObject.FindWithTag("MainCamera");
+	}
+
+	public virtual void OnTriggerEnter( Collider other )
+	{
+		if (other.CompareTag("Player"))
+		{
+			StartCoroutine_Auto(TeleportPlayer(other));
+		}
+	}
+
+	public virtual IEnumerator TeleportPlayer( Collider other )
+	{
+		if ((bool) (Object) cam)
+		{
+			cam.GetComponent<Animation>().Play();
+			yield return new WaitForSeconds((float) 1);
+			other.transform.position = destination.transform.position;
+			yield return new WaitForSeconds(0.05f);
+		}
+		else
+		{
+			print((object) " ne trouve pas la camera");
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

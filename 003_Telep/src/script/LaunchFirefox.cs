@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class LaunchFirefox : MonoBehaviour
+{
+
+    public virtual void OnMouseDown() {
+        Application.OpenURL("file://C:\\CENTRALECONTROLE/Firefox");
+    }
+
+    public virtual void Main() {
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class LaunchTS : MonoBehaviour
+{
+
+    public virtual void OnMouseDown() {
+        Application.OpenURL("file://C:\\CENTRALECONTROLE/TS");
+    }
+
+    public virtual void Main() {
+    }
+
+}

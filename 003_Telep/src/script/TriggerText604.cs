@@ -1,0 +1,44 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class TriggerText604 : MonoBehaviour
+{
+
+    [System.NonSerialized]
+    public static bool EnterDoor;
+    [System.NonSerialized]
+    public static bool ExitDoor;
+    public bool DesactiverApresUnPassage;
+    public GUITexture GUITex1;
+    public GUITexture GUITex2;
+    public virtual void OnTriggerEnter(Collider other) {
+        if (GUITextEnter604.Dispo == true)
+        {
+            EnterDoor = true;
+        }
+    }
+
+    public virtual void OnTriggerExit(Collider other) {
+        if (GUITextExit.Dispo == true)
+        {
+            ExitDoor = true;
+        }
+    }
+
+    public virtual void Update() {
+        if (DesactiverApresUnPassage == true && GUITextEnter604.OKPourDesactiv == true && GUITextExit.OKPourDesactiv2 == true)
+        {
+            TriggerText603 component = (TriggerText603)this.GetComponent(typeof(TriggerText603));
+            component.enabled = false;
+            GUITextEnter603 enterText = (GUITextEnter603)GUITex1.GetComponent(typeof(GUITextEnter603));
+            enterText.enabled = false;
+            GUITextExit exitText = (GUITextExit)GUITex2.GetComponent(typeof(GUITextExit));
+            exitText.enabled = false;
+        }
+    }
+
+    public virtual void Main() {
+    }
+
+}
