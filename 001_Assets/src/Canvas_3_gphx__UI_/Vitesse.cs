@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Vitesse : MonoBehaviour {
+public partial class Vitesse : MonoBehaviour {
 
 	public GameObject joueur;
 	

@@ -125,10 +125,10 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
 
 	void OnMouseDown()
     {
-        MA_SpellOwner scrpt = transform.root.GetComponent<MA_SpellOwner>();
-        if (scrpt != null)
+        MA_SpellOwner owner = transform.root.GetComponent<MA_SpellOwner>();
+        if (owner != null)
         {
-            shuttleId = scrpt.ownerCode;
+            shuttleId = owner.ownerCode;
             if (
                 shuttleId == smartFox.myUserId &&
                 !seatBusy

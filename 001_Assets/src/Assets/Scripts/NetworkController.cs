@@ -1,0 +1,10 @@
+using UnityEngine;
+using SmartFoxClientAPI;
+
+public class NetworkController : MonoBehaviour
+{
+	public static SmartFoxClient GetClient()
+	{
+		return SmartFox.Connection;
+	}
+}

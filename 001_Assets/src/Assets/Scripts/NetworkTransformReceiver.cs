@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class NetworkTransformReceiver : MonoBehaviour
+{
+	public bool emptyQueue = false;
+
+	public void StartReceiving()
+	{
+	}
+}

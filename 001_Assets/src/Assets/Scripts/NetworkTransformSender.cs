@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class NetworkTransformSender : MonoBehaviour
+{
+	void StartSending()
+	{
+	}
+}

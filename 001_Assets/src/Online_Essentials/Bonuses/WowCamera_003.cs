@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// Camera script on the MainCamera: how far it may stand from the avatar.
+public class WowCamera_003 : MonoBehaviour
+{
+	public float maxDistance = 20.0f;
+}

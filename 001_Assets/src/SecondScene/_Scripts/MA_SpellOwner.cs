@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MA_SpellOwner : MonoBehaviour 
+{
+	public int ownerCode;
+	public string ownerName;
+}
