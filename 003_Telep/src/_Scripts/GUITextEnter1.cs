@@ -25,7 +25,7 @@ public class GUITextEnter1 : MonoBehaviour
 	void Update()
 	{
 
-		if (TriggerText.EnterDoor == true)
+		if (TriggerText1.EnterDoor == true)
 		{
 			if (Dispo == true)
 			{	
@@ -76,7 +76,7 @@ public class GUITextEnter1 : MonoBehaviour
 
 	public IEnumerator Intro()
 	{
-		TriggerText.EnterDoor = false;
+		TriggerText1.EnterDoor = false;
 		Dispo = false;
 		yield return new WaitForSeconds(WaitStart);
 		guiTexture.enabled = true;

@@ -29,9 +29,9 @@ public class TriggerText604 : MonoBehaviour
     public virtual void Update() {
         if (DesactiverApresUnPassage == true && GUITextEnter604.OKPourDesactiv == true && GUITextExit.OKPourDesactiv2 == true)
         {
-            TriggerText603 component = (TriggerText603)this.GetComponent(typeof(TriggerText603));
+            TriggerText604 component = (TriggerText604)this.GetComponent(typeof(TriggerText604));
             component.enabled = false;
-            GUITextEnter603 enterText = (GUITextEnter603)GUITex1.GetComponent(typeof(GUITextEnter603));
+            GUITextEnter604 enterText = (GUITextEnter604)GUITex1.GetComponent(typeof(GUITextEnter604));
             enterText.enabled = false;
             GUITextExit exitText = (GUITextExit)GUITex2.GetComponent(typeof(GUITextExit));
             exitText.enabled = false;
