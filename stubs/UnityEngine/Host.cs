@@ -245,6 +245,7 @@ namespace UnityEngine
 			{
 				foreach (Transform child in go.transform) DestroyNow(child.gameObject);
 				if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
+				foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToArray()) if (mb.awoken && !mb.destroyed) Invoke(mb, "OnDestroy", null);
 				foreach (Component c in go.components) c.destroyed = true;
 				go.destroyed = true;
 				objects.Remove(go);
