@@ -175,7 +175,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		// the nearest collider whose bounds the ray meets
+		// the nearest collider whose bounds the ray meets (as in Unity, not one that the ray starts inside)
 		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, float.MaxValue); }
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
 		{
@@ -183,7 +183,7 @@ namespace UnityEngine
 			foreach (Collider c in Object.FindObjectsOfType<Collider>())
 			{
 				float d;
-				if (c.enabled && c.bounds.IntersectRay(ray, out d) && d <= maxDistance && d < hit.distance)
+				if (c.enabled && c.bounds.IntersectRay(ray, out d) && d > 0 && d <= maxDistance && d < hit.distance)
 					hit = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
 			}
 			return hit.collider != null;

@@ -117,6 +117,7 @@ public class DB_Removables : MonoBehaviour
         {
             typeRemov = "04";
             index = int.Parse(typeRemov);
+            InitiateRemovable(typeRemov,index);
         }
 
         if (Input.GetKeyDown("[5]") && EnterKeyFree() && CheckRights("95"))

@@ -5,7 +5,7 @@ using SmartFoxClientAPI.Data;
 /// <summary>
 /// On the local player (and on the robot it drives): once StartSending is received, sends its transform
 /// to the others of the room when it changes, and at once when someone asks for it (ForceSendTransform).
-/// Switched on and off with enabled.
+/// Switched on and off with enabled. On another user's avatar, a click calls the local player's MessageFromRemote.
 /// </summary>
 public class NetworkTransformSender : MonoBehaviour
 {
@@ -45,6 +45,19 @@ public class NetworkTransformSender : MonoBehaviour
 		{
 			SendTransform();
 		}
+	}
+
+	// on another user's avatar (remote_<id>): a click makes it the target of the local player's armed spell
+	void OnMouseDown()
+	{
+		GameObject player = GameObject.FindWithTag("Player");
+		if (!name.StartsWith("remote_") || player == null) return;
+
+		string id = name.Substring("remote_".Length);
+		DB_PersonalSpells_02 spells02 = player.GetComponent<DB_PersonalSpells_02>();
+		if (spells02 != null) spells02.MessageFromRemote("click", id);
+		DB_PersonalSpells_03 spells03 = player.GetComponent<DB_PersonalSpells_03>();
+		if (spells03 != null) spells03.MessageFromRemote("click", id);
 	}
 
 	void SendTransform()

@@ -1,7 +1,6 @@
 using UnityEngine;
 
-public class MA_ShuttleOwner : MonoBehaviour 
+// The owner of a shuttle: one thing with MA_SpellOwner, whose ownerCode and ownerName it holds.
+public class MA_ShuttleOwner : MA_SpellOwner 
 {
-	public int ownerCode;
-	public string ownerName;
 }
