@@ -197,8 +197,7 @@ public class AvatarTests : GameTest
 		Assert.Equal("dance1", avatar.GetComponent<Animation>().Playing);
 		Assert.Equal("dance1", avatar.GetComponent<AnimationSynchronizer_02>().lastState);
 		List<SFSObject> got = new List<SFSObject>();
-		Until(() => { got.AddRange(Objects(other)); return got.Any(o => o.GetString("_cmd") == "a"); });
-		Assert.Equal("dance1", got.Last(o => o.GetString("_cmd") == "a").GetString("mes"));
+		Until(() => { got.AddRange(Objects(other)); return got.Any(o => o.GetString("_cmd") == "a" && o.GetString("mes") == "dance1"); });
 
 		Host.ClickButton("Player\nAnims");
 		Host.Step();

@@ -254,8 +254,6 @@ namespace SmartFoxClientAPI
                 {
                     int roomId = Wire.Int(m, "roomId", -1);
                     User user = Wire.JsonToUser(m["user"] as JsonObject);
-                    Room room = activeRoom;
-                    if (room != null && room.GetId() == roomId && user != null) room.AddUser(user);
                     Dispatch(() => { var h = SFSEvent.onUserEnterRoom; if (h != null) h(roomId, user); });
                     break;
                 }
@@ -264,8 +262,6 @@ namespace SmartFoxClientAPI
                     int roomId = Wire.Int(m, "roomId", -1);
                     int userId = Wire.Int(m, "userId", -1);
                     string userName = Wire.Str(m, "userName");
-                    Room room = activeRoom;
-                    if (room != null && room.GetId() == roomId) room.RemoveUser(userId);
                     Dispatch(() => { var h = SFSEvent.onUserLeaveRoom; if (h != null) h(roomId, userId, userName); });
                     break;
                 }

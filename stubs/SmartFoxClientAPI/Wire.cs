@@ -165,17 +165,7 @@ namespace SmartFoxClientAPI
         public static Room JsonToRoom(JsonObject json)
         {
             if (json == null) return null;
-            Room room = new Room(Int(json, "id", -1), Str(json, "name"), Bool(json, "priv"));
-            JsonArray users = json["users"] as JsonArray;
-            if (users != null)
-            {
-                foreach (JsonNode user in users)
-                {
-                    User u = JsonToUser(user as JsonObject);
-                    if (u != null) room.AddUser(u);
-                }
-            }
-            return room;
+            return new Room(Int(json, "id", -1), Str(json, "name"), Bool(json, "priv"));
         }
     }
 }

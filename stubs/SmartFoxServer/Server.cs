@@ -399,7 +399,6 @@ namespace SmartFoxServer
                 ["id"] = room.Id,
                 ["name"] = room.Name,
                 ["priv"] = false,
-                ["users"] = new JsonArray(room.Members.Select(s => (JsonNode)Wire.UserToJson(s.Id, s.Name)).ToArray()),
             };
         }
 

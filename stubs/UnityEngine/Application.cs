@@ -23,17 +23,12 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float time, deltaTime;
-		public static int frameCount;
 	}
 
 	public static class Debug
 	{
-		/// <summary>Set by a host that wants the log elsewhere (or silenced).</summary>
-		public static Action<string> Output = Console.WriteLine;
-		public static void Log(object message) { Output(message == null ? "Null" : message.ToString()); }
+		public static void Log(object message) { Console.WriteLine(message == null ? "Null" : message.ToString()); }
 		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Log(message); }
-		public static void LogError(object message) { Log(message); }
 		public static void LogException(Exception e) { Log(e.ToString()); }
 	}
 

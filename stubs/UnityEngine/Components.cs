@@ -12,33 +12,12 @@ namespace UnityEngine
 	public class AnimationClip : Object { }
 	public class Material : Object { public Color color = Color.white; }
 
-	public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
-
-	public class AnimationState
-	{
-		public string name;
-		public float speed = 1, weight, normalizedTime, time;
-		public WrapMode wrapMode;
-		public int layer;
-	}
-
 	public class Animation : Behaviour
 	{
 		public AnimationClip clip;
-		public WrapMode wrapMode;
-		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		/// <summary>The clip now playing (null: none).</summary>
 		public string Playing { get; private set; }
 
-		public AnimationState this[string name]
-		{
-			get
-			{
-				AnimationState s;
-				if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState { name = name };
-				return s;
-			}
-		}
 		public bool isPlaying { get { return Playing != null; } }
 		public bool IsPlaying(string name) { return Playing == name; }
 		public bool Play() { return Play(clip != null ? clip.name : "default"); }
@@ -46,14 +25,11 @@ namespace UnityEngine
 		public void CrossFade(string name) { Playing = name; }
 		public void CrossFade(string name, float fadeLength) { Playing = name; }
 		public void Stop() { Playing = null; }
-		internal override void OnCloned() { states = new Dictionary<string, AnimationState>(); }
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1;
-		public bool loop;
 		/// <summary>The clips played so far.</summary>
 		public List<AudioClip> Played { get; private set; } = new List<AudioClip>();
 		public bool isPlaying { get; private set; }
@@ -67,7 +43,6 @@ namespace UnityEngine
 	public class GUITexture : Behaviour
 	{
 		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-		public Texture texture;
 	}
 
 	public class TextMesh : Component { public string text = ""; }
@@ -123,13 +98,11 @@ namespace UnityEngine
 	{
 		public float height = 2, radius = 0.5f;
 		public bool isGrounded { get; private set; }
-		public Vector3 velocity { get; private set; }
 
 		// Moves by the motion; going down onto a solid collider stops on its top.
 		public CollisionFlags Move(Vector3 motion)
 		{
 			transform.position += motion;
-			velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
 			isGrounded = false;
 			if (motion.y <= 0)
 			{
@@ -151,7 +124,7 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60;
+		const float fieldOfView = 60;
 		public static Camera main
 		{
 			get { GameObject go = GameObject.FindWithTag("MainCamera"); return go == null ? null : go.GetComponent<Camera>(); }

@@ -14,13 +14,8 @@ namespace UnityEngine
 		public override string ToString() { return field == null ? "[" + kind + "] " + text : "[" + kind + " " + field + "] " + text; }
 	}
 
-	public class GUIStyle { public int fontSize; }
+	public class GUIStyle { }
 	public class GUISkin : Object { }
-	public class GUIContent
-	{
-		public string text;
-		public GUIContent(string text) { this.text = text; }
-	}
 
 	public enum EventType { MouseDown, MouseUp, KeyDown, KeyUp, Repaint, Layout }
 
@@ -28,7 +23,6 @@ namespace UnityEngine
 	{
 		public EventType type = EventType.Repaint;
 		public char character;
-		public KeyCode keyCode;
 		public static Event current = new Event();
 	}
 
@@ -41,9 +35,8 @@ namespace UnityEngine
 	public static class GUI
 	{
 		public static GUISkin skin;
-		public static Color color = Color.white, contentColor = Color.white, backgroundColor = Color.white;
+		public static Color contentColor = Color.white;
 		public static int depth;
-		public static bool enabled = true;
 		public delegate void WindowFunction(int id);
 
 		internal static List<GUIElement> drawing = new List<GUIElement>();
@@ -80,7 +73,7 @@ namespace UnityEngine
 			GUIElement label = drawing.LastOrDefault(e => e.kind == "Label" && e.rect.y == r.y + offset.y);
 			string name = label == null ? "#" + drawing.Count(e => e.field != null) : label.text.Trim();
 			string value;
-			if (typed.TryGetValue(name, out value) && enabled)
+			if (typed.TryGetValue(name, out value))
 			{
 				typed.Remove(name);
 				text = maxLength >= 0 && value.Length > maxLength ? value.Substring(0, maxLength) : value;
@@ -92,20 +85,18 @@ namespace UnityEngine
 		static bool Clicked(string kind, Rect r, string text)
 		{
 			Record(kind, r, text);
-			if (!enabled || !clicks.Contains(text ?? "")) return false;
+			if (!clicks.Contains(text ?? "")) return false;
 			clicks.Remove(text ?? "");
 			return true;
 		}
 
 		public static void Label(Rect r, string text) { Record("Label", r, text); }
 		public static void Label(Rect r, string text, GUIStyle style) { Record("Label", r, text); }
-		public static void Label(Rect r, Texture image) { Record("Label", r, image == null ? "" : image.name); }
 		public static void Box(Rect r, string text) { Record("Box", r, text); }
 		public static void Box(Rect r, string text, GUIStyle style) { Record("Box", r, text); }
 		public static void Box(Rect r, Texture image) { Record("Box", r, image == null ? "" : image.name); }
 		public static bool Button(Rect r, string text) { return Clicked("Button", r, text); }
 		public static bool Button(Rect r, string text, GUIStyle style) { return Clicked("Button", r, text); }
-		public static bool Button(Rect r, Texture image) { return Clicked("Button", r, image == null ? "" : image.name); }
 		public static string TextField(Rect r, string text) { return Field("TextField", r, text, -1, null); }
 		public static string TextField(Rect r, string text, int maxLength) { return Field("TextField", r, text, maxLength, null); }
 		public static string PasswordField(Rect r, string password, char maskChar, int maxLength)
@@ -132,8 +123,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class GUILayoutOption { }
-
 	public static class GUILayout
 	{
 		static Rect area;
@@ -147,10 +136,10 @@ namespace UnityEngine
 		}
 		public static void BeginArea(Rect r) { area = r; next = 0; }
 		public static void EndArea() { }
-		public static void BeginVertical(params GUILayoutOption[] options) { }
+		public static void BeginVertical() { }
 		public static void EndVertical() { }
-		public static void Label(string text, params GUILayoutOption[] options) { GUI.Label(NextRect(), text); }
-		public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Button(NextRect(), text); }
+		public static void Label(string text) { GUI.Label(NextRect(), text); }
+		public static bool Button(string text) { return GUI.Button(NextRect(), text); }
 	}
 
 	public static partial class Host

@@ -29,7 +29,7 @@ namespace UnityEngine
 		{
 			objects.Clear(); coroutines.Clear(); toDestroy.Clear(); overlaps.Clear();
 			hovered = null; levelToLoad = null; LevelLoader = null;
-			Time.time = 0; Time.deltaTime = 0; Time.frameCount = 0;
+			Time.time = 0; Time.deltaTime = 0;
 			Input.Reset(); GUI.Reset(); Application.Reset();
 		}
 
@@ -44,7 +44,7 @@ namespace UnityEngine
 		public static void Step(float deltaTime = 0.02f)
 		{
 			inFrame = true;
-			Time.deltaTime = deltaTime; Time.time += deltaTime; Time.frameCount++;
+			Time.deltaTime = deltaTime; Time.time += deltaTime;
 			foreach (GameObject go in Live().Where(g => g.activeInHierarchy)) AwakeAll(go);
 			foreach (MonoBehaviour mb in Running())
 				if (!mb.started) { mb.started = true; Invoke(mb, "Start", null); }
@@ -229,7 +229,7 @@ namespace UnityEngine
 			{
 				string level = levelToLoad;
 				levelToLoad = null;
-				foreach (GameObject go in Live().Where(g => g.transform.parent == null && !g.dontDestroyOnLoad)) DestroyNow(go);
+				foreach (GameObject go in Live().Where(g => g.transform.parent == null)) DestroyNow(go);
 				coroutines.RemoveAll(c => c.owner.destroyed);
 				Application.loadedLevelName = level;
 				if (LevelLoader != null) LevelLoader(level);
@@ -292,7 +292,7 @@ namespace UnityEngine
 
 		static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map)
 		{
-			GameObject copy = new GameObject(source.name) { tag = source.tag, layer = source.layer };
+			GameObject copy = new GameObject(source.name) { tag = source.tag };
 			copy.activeSelfValue = source.activeSelfValue;
 			map[source] = copy;
 			map[source.transform] = copy.transform;

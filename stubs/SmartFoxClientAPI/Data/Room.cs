@@ -1,5 +1,4 @@
-// Working replacement of the SmartFoxServer 1.x client library: Room, a room of the zone with its users.
-using System.Collections;
+// Working replacement of the SmartFoxServer 1.x client library: Room, a room of the zone.
 
 namespace SmartFoxClientAPI.Data
 {
@@ -8,7 +7,6 @@ namespace SmartFoxClientAPI.Data
         private readonly int id;
         private readonly string name;
         private readonly bool isPrivate;
-        private readonly Hashtable users = Hashtable.Synchronized(new Hashtable());
 
         internal Room(int id, string name, bool isPrivate)
         {
@@ -22,12 +20,5 @@ namespace SmartFoxClientAPI.Data
         public string GetName() { return name; }
 
         public bool IsPrivate() { return isPrivate; }
-
-        /// <summary>The users in the room: user id (int) -> User.</summary>
-        public Hashtable GetUserList() { return users; }
-
-        internal void AddUser(User user) { users[user.GetId()] = user; }
-
-        internal void RemoveUser(int userId) { users.Remove(userId); }
     }
 }
