@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 using SmartFoxClientAPI;
 using SmartFoxClientAPI.Data;
 
@@ -147,9 +148,9 @@ public class NetworkController : MonoBehaviour
 	}
 
 	// the enabled receivers standing for a remote user: the avatar "remote_<id>", or an object of theirs (their robot)
-	System.Collections.Generic.List<NetworkTransformReceiver> ReceiversOf(int userId)
+	List<NetworkTransformReceiver> ReceiversOf(int userId)
 	{
-		System.Collections.Generic.List<NetworkTransformReceiver> receivers = new System.Collections.Generic.List<NetworkTransformReceiver>();
+		List<NetworkTransformReceiver> receivers = new List<NetworkTransformReceiver>();
 
 		GameObject remote = GameObject.Find("remote_" + userId);
 		if (remote != null)
