@@ -90,22 +90,6 @@ public class AvatarTests : GameTest
 			typeof(DB_PlayerSpawnController_02).GetField(n).SetValue(spawner, Host.Prefab(Avatar(n)).transform);
 	}
 
-	// A client that signs in as the game does before the world loads.
-	SmartFoxClient SignIn(int port, string name)
-	{
-		SmartFoxClient c = new SmartFoxClient(false) { runInQueueMode = true };
-		c.Connect("127.0.0.1", port);
-		Until(() => c.IsConnected());
-		c.Login("Interstellar", "empty", "empty");
-		Until(() => c.myUserName == "empty");
-		if (name == "empty") return c;
-		c.SendXtMessage("LIQ", "nwLg", new Hashtable { { "username", name }, { "password", "pw" }, { "av", "C" }, { "avG", "F" }, { "leCo", "001" } }, "json");
-		Assert.NotNull(server.WaitForRequest(r => r.Cmd == "nwLg" && r.Named["username"] == name));
-		c.Login("Interstellar", name, "pw");
-		Until(() => c.myUserName == name);
-		return c;
-	}
-
 	// The objects a bare client received, its other events left out of the game's handlers.
 	static List<SFSObject> Objects(SmartFoxClient c)
 	{
@@ -130,7 +114,7 @@ public class AvatarTests : GameTest
 	// the game in the world, signed in as "empty", the spawn done
 	SmartFoxClient EnterWorld(int port, string avType)
 	{
-		SmartFoxClient game = SignIn(port, "empty");
+		SmartFoxClient game = SignIn("empty");
 		SmartFox.Connection = game;
 		StaticSwitches.avatarType = avType;
 		World();
@@ -184,7 +168,7 @@ public class AvatarTests : GameTest
 	public void W5_AnAnimationButtonPlaysTheClipAndSendsItToTheOthers()
 	{
 		int port = StartServer();
-		SmartFoxClient other = SignIn(port, "bob");
+		SmartFoxClient other = SignIn("bob", "C", "F", "001");
 		other.JoinRoom("Earth");
 		Until(() => other.GetActiveRoom() != null);
 		EnterWorld(port, "A");
@@ -282,7 +266,7 @@ public class AvatarTests : GameTest
 	public void W8_TheOtherUsersAvatarAppearsFollowsAndGoes()
 	{
 		int port = StartServer();
-		SmartFoxClient other = SignIn(port, "bob");
+		SmartFoxClient other = SignIn("bob", "C", "F", "001");
 		other.JoinRoom("Earth");
 		Until(() => other.GetActiveRoom() != null);
 		SmartFoxClient game = EnterWorld(port, "B");
@@ -447,7 +431,7 @@ public class AvatarTests : GameTest
 	{
 		int port = StartServer();
 		EnterWorld(port, "A");
-		SmartFoxClient other = SignIn(port, "bob");
+		SmartFoxClient other = SignIn("bob", "C", "F", "001");
 		other.JoinRoom("Earth");
 		SmartFoxServer.ExtensionRequest asked = null;
 		Until(() => (asked = server.Requests.FirstOrDefault(r => r.Cmd == "RmDa")) != null);

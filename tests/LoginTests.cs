@@ -41,21 +41,11 @@ public class LoginTests : GameTest
 		Host.ClickButton("Login");
 	}
 
-	// a user registered straight through the client replacement
-	void Register(int port, string name, string password, string av, string levelCode)
-	{
-		SmartFoxClient client = new SmartFoxClient(false) { runInQueueMode = true };
-		client.Connect("127.0.0.1", port);
-		Until(() => client.IsConnected());
-		client.SendXtMessage("LIQ", "nwLg", new Hashtable { { "username", name }, { "password", password }, { "av", av }, { "avG", "M" }, { "leCo", levelCode } }, "json");
-		Assert.NotNull(server.WaitForRequest(r => r.Cmd == "nwLg" && r.Named["username"] == name));
-	}
-
 	[Fact]
 	public void W1_LoginConnectsAndLoadsTheWorld()
 	{
 		int port = StartServer();
-		Register(port, "bob", "secret", "C", "111111");
+		Register(Connected(), "bob", "secret", "C", "M", "111111");
 		Make("Login", typeof(DB_LoginGUI));
 		Connect(port);
 		Login("bob", "secret");
@@ -93,9 +83,7 @@ public class LoginTests : GameTest
 	public void W3_AdminKeysSendTheResets()
 	{
 		int port = StartServer();
-		SmartFox.Connection = new SmartFoxClient(false) { runInQueueMode = true };
-		SmartFox.Connection.Connect("127.0.0.1", port);
-		Until(() => SmartFox.Connection.IsConnected());
+		SmartFox.Connection = Connected();
 		// DB_Template, the pattern the networked scripts start from, sits beside it and runs as well
 		Make("Management", typeof(DB_Management), typeof(DB_Template));
 		Host.Step();
@@ -111,7 +99,7 @@ public class LoginTests : GameTest
 	public void Registration_TakenNameEmptyFieldAndBack()
 	{
 		int port = StartServer();
-		Register(port, "bob", "secret", "A", "");
+		Register(Connected(), "bob", "secret", "A", "M", "");
 		Make("Login", typeof(DB_LoginGUI));
 		Connect(port);
 		Host.ClickButton("Register");
@@ -132,7 +120,7 @@ public class LoginTests : GameTest
 	public void Login_WrongPasswordAndNoServer()
 	{
 		int port = StartServer();
-		Register(port, "bob", "secret", "A", "");
+		Register(Connected(), "bob", "secret", "A", "M", "");
 		Make("Login", typeof(DB_LoginGUI));
 		Connect(port);
 		Login("bob", "wrong");

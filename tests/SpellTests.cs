@@ -23,9 +23,9 @@ public class SpellTests : GameTest
 	// The world scene: the game's client logged in and in "Earth", bob there too, the objects a scene holds.
 	void World(string levelCode)
 	{
-		int port = StartServer();
-		me = Join(port, "alice");
-		bob = Join(port, "bob");
+		StartServer();
+		me = Join("alice");
+		bob = Join("bob");
 		myId = me.myUserId; bobId = bob.myUserId;
 		me.ProcessEventQueue(); // sign-in events, before any script listens
 		SmartFox.Connection = me;
@@ -39,15 +39,9 @@ public class SpellTests : GameTest
 		remote.transform.position = new Vector3(10, 0, 0);
 	}
 
-	SmartFoxClient Join(int port, string name)
+	SmartFoxClient Join(string name)
 	{
-		SmartFoxClient c = new SmartFoxClient(false) { runInQueueMode = true };
-		c.Connect("127.0.0.1", port);
-		Until(c.IsConnected);
-		c.SendXtMessage("LIQ", "nwLg", new Hashtable { { "username", name }, { "password", "pw" }, { "av", "A" }, { "avG", "M" }, { "leCo", "" } }, "json");
-		Assert.NotNull(server.WaitForRequest(r => r.Cmd == "nwLg" && r.Named["username"] == name));
-		c.Login("Galaxy", name, "pw");
-		Until(() => c.myUserId > 0);
+		SmartFoxClient c = SignIn(name);
 		c.JoinRoom("Earth");
 		Until(() => c.GetActiveRoom() != null);
 		return c;

@@ -18,13 +18,8 @@ public class VehicleTests : GameTest
 	// bob, registered and logged in; the world's scripts find him as SmartFox.Connection
 	void LogIn()
 	{
-		int port = StartServer();
-		client = new SmartFoxClient(false) { runInQueueMode = true };
-		client.Connect("127.0.0.1", port);
-		Until(() => client.IsConnected());
-		client.SendXtMessage("LIQ", "nwLg", new Hashtable { { "username", "bob" }, { "password", "pw" }, { "av", "A" }, { "avG", "M" }, { "leCo", "123456" } }, "json");
-		client.Login("World", "bob", "pw");
-		Until(() => client.myUserId >= 0);
+		StartServer();
+		client = SignIn("bob", leCo: "123456");
 		SmartFox.Connection = client;
 	}
 
