@@ -82,7 +82,7 @@ public class LoginTests : GameTest
 	[Fact]
 	public void W3_AdminKeysSendTheResets()
 	{
-		int port = StartServer();
+		StartServer();
 		SmartFox.Connection = Connected();
 		// DB_Template, the pattern the networked scripts start from, sits beside it and runs as well
 		Make("Management", typeof(DB_Management), typeof(DB_Template));

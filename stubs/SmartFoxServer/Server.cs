@@ -22,14 +22,11 @@ namespace SmartFoxServer
     {
         public string Ext { get; internal set; }
         public string Cmd { get; internal set; }
-        /// <summary>"str" or "json", as the client sent it.</summary>
-        public string Type { get; internal set; }
         /// <summary>The values of an ArrayList in order; for a Hashtable "key=value" entries sorted by key.</summary>
         public IReadOnlyList<string> Params { get; internal set; }
         /// <summary>The named values of a Hashtable (empty for an ArrayList).</summary>
         public IReadOnlyDictionary<string, string> Named { get; internal set; }
         public int UserId { get; internal set; }
-        public string UserName { get; internal set; }
 
         public override string ToString()
         {
@@ -37,7 +34,7 @@ namespace SmartFoxServer
         }
     }
 
-    public sealed class Server : IDisposable
+    public sealed class Server
     {
         public const int DefaultPort = 9349;
 
@@ -105,11 +102,6 @@ namespace SmartFoxServer
             {
                 try { s.Tcp.Close(); } catch (Exception) { }
             }
-        }
-
-        public void Dispose()
-        {
-            Stop();
         }
 
         /// <summary>What a console line does: sends the line, exactly as given, to every logged-in client
@@ -341,11 +333,9 @@ namespace SmartFoxServer
             {
                 Ext = Wire.Str(m, "ext"),
                 Cmd = Wire.Str(m, "cmd"),
-                Type = Wire.Str(m, "type"),
                 Params = values,
                 Named = named,
                 UserId = session.Id,
-                UserName = session.Name,
             };
 
             if (request.Ext == "LIQ" && request.Cmd == "nwLg")
