@@ -158,10 +158,20 @@ public class AvatarTests : GameTest
 		Assert.Equal("fly", clips.Playing);
 		Host.KeyUp("up");
 
+		// X brings it down onto a landing pad 0.2 high: it lands, gravity comes back, the ground clips follow
+		GameObject pad = Make("pad", typeof(BoxCollider));
+		pad.transform.position = new Vector3(player.transform.position.x, -0.3f, player.transform.position.z);
+		pad.GetComponent<BoxCollider>().size = new Vector3(10, 1, 10);
 		Host.KeyDown("x");
 		Host.Run(0.2f);
-		Host.KeyUp("x");
 		Assert.True(player.transform.position.y < y);
+		Host.Run(2f);
+		Host.KeyUp("x");
+		Host.Run(0.2f);
+		Assert.Equal(1.2f, player.transform.position.y, 3);
+		Assert.True(player.GetComponent<MAv_UniversalMove_01>().grounded);
+		Assert.Equal(10f, player.GetComponent<MAv_UniversalMove_01>().gravity);
+		Assert.Equal("idle", clips.Playing);
 	}
 
 	[Fact]
@@ -182,6 +192,16 @@ public class AvatarTests : GameTest
 		Assert.Equal("dance1", avatar.GetComponent<AnimationSynchronizer_02>().lastState);
 		List<SFSObject> got = new List<SFSObject>();
 		Until(() => { got.AddRange(Objects(other)); return got.Any(o => o.GetString("_cmd") == "a" && o.GetString("mes") == "dance1"); });
+
+		// a clip bob sends is played by his avatar here
+		int id = other.myUserId;
+		server.Send("RmPl%-1%bobAv%C%F%idle%" + id + "%" + id + "%bob%2");
+		Until(() => GameObject.Find("remote_" + id) != null);
+		SFSObject clip = new SFSObject();
+		clip.Put("_cmd", "a");
+		clip.Put("mes", "wave");
+		other.SendObject(clip);
+		Until(() => GameObject.Find("remote_" + id).GetComponent<Animation>().Playing == "wave");
 
 		Host.ClickButton("Player\nAnims");
 		Host.Step();

@@ -191,7 +191,9 @@ public class VehicleTests : GameTest
 		World();
 		GameObject prefab = ShuttlePrefab();
 		MAv_UniversalMove_01 mover = player.GetComponent<MAv_UniversalMove_01>();
+		GameObject alice = Remote(7, new Vector3(50, 0, 0));
 		Host.Step();
+		GameObject hers = Spawn(prefab, new Vector3(30, 0, 0), 7, "alice"); // found before mine
 		GameObject mine = Spawn(prefab, new Vector3(0, 0, 20), client.myUserId, "bob");
 		DB_SeatOnMyOwnShuttle seat = mine.GetComponentInChildren<DB_SeatOnMyOwnShuttle>();
 		seat.maxCamDistanceOff = 30;
@@ -226,6 +228,14 @@ public class VehicleTests : GameTest
 		Assert.Equal((false, 10f, 15f), (mover.drivingShuttle, mover.speed, mover.gravity));
 		Assert.Equal(30f, cam.GetComponent<WowCamera_003>().maxDistance);
 		Assert.Equal("flyidle", avatar.GetComponent<Animation>().Playing);
+
+		// alice's OnSt seats her avatar on her shuttle's pilot seat; mine stays where it was
+		Vector3 minePosition = mine.transform.position;
+		server.Send("OnSt%-1%1%151%7%alice");
+		Pump(() => hers.transform.parent == alice.transform);
+		Assert.Equal(hers.transform.Find("PilotSeat").position, alice.transform.position);
+		Assert.Null(alice.transform.parent);
+		Assert.Equal(minePosition, mine.transform.position);
 	}
 
 	[Fact]

@@ -99,7 +99,9 @@ namespace UnityEngine
 		public float height = 2, radius = 0.5f;
 		public bool isGrounded { get; private set; }
 
-		// Moves by the motion; going down onto a solid collider stops on its top.
+		const float skinWidth = 0.01f;
+
+		// Moves by the motion; going down onto a solid collider (or resting on it, within the skin) stops on its top.
 		public CollisionFlags Move(Vector3 motion)
 		{
 			transform.position += motion;
@@ -107,11 +109,12 @@ namespace UnityEngine
 			if (motion.y <= 0)
 			{
 				Bounds me = new Bounds(transform.TransformPoint(center), new Vector3(radius * 2, height, radius * 2));
+				Bounds skin = new Bounds(me.center, me.size + new Vector3(0, 2 * skinWidth, 0));
 				foreach (Collider c in Object.FindObjectsOfType<Collider>())
 				{
 					if (c == this || c.isTrigger || !c.enabled || c.transform.IsChildOf(transform)) continue;
 					Bounds b = c.bounds;
-					if (b.Intersects(me) && me.center.y >= b.max.y - 0.5f * height)
+					if (b.Intersects(skin) && me.center.y >= b.max.y - 0.5f * height)
 					{
 						transform.position += new Vector3(0, b.max.y - me.min.y, 0);
 						isGrounded = true;

@@ -18,6 +18,12 @@ namespace UnityEngine
 			get { return parentT; }
 			set
 			{
+				// as in Unity, the hierarchy stays a tree
+				if (value != null && value.IsChildOf(this))
+				{
+					Debug.Log("Cannot make " + name + " a child of " + value.name + ", which lies under it");
+					return;
+				}
 				Vector3 p = position; Quaternion r = rotation;
 				if (parentT != null) parentT.children.Remove(this);
 				parentT = value;
