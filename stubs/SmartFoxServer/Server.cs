@@ -2,7 +2,7 @@
 // login/logout, room list, join room (others told who entered and left), SendObject relayed to the room,
 // and a plain sign-in (LIQ/nwLg registration, empty/empty -> nwUs, logOK + gvId, logKO).
 // Every other extension request is recorded and printed; Send(line) pushes a "str" answer to every
-// logged-in client, so a person (or a test) plays the extensions' answers.
+// logged-in client, or with "@<id> " before it to that user only, so a person (or a test) plays the extensions' answers.
 // Wire format: the one of stubs/SmartFoxClientAPI/Wire.cs (one JSON object per line).
 using System;
 using System.Collections.Generic;
@@ -105,17 +105,23 @@ namespace SmartFoxServer
         }
 
         /// <summary>What a console line does: sends the line, exactly as given, to every logged-in client
-        /// as a "str" extension answer (e.g. "Sh%-1%01%7%bob").</summary>
+        /// as a "str" extension answer (e.g. "Sh%-1%01%7%bob"); a line "@&lt;id&gt; &lt;answer&gt;" goes to that user only,
+        /// as an extension answers the user who asked (e.g. "@2 RmPl%1%...").</summary>
         public void Send(string line)
         {
             if (line == null) return;
             line = line.TrimEnd('\r', '\n');
+            int to = 0, space = line.IndexOf(' ');
+            if (line.StartsWith("@") && space > 1 && int.TryParse(line.Substring(1, space - 1), out to))
+            {
+                line = line.Substring(space + 1).TrimStart();
+            }
             if (line.Length == 0) return;
             lock (sync)
             {
                 foreach (Session s in sessions)
                 {
-                    if (s.LoggedIn) Write(s, StrAnswer(line));
+                    if (s.LoggedIn && (to == 0 || s.Id == to)) Write(s, StrAnswer(line));
                 }
             }
         }

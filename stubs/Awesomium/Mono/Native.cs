@@ -37,7 +37,8 @@ namespace Awesomium.Mono
     }
 
     // The pixels of a rendered view (awe_webview_render). The stand-in renderer draws nothing and does not
-    // export awe_webview_render, so no buffer is ever made and saving one is not supported.
+    // export awe_webview_render: WebViewNative.GetRenderBuffer throws EntryPointNotFoundException, so no
+    // buffer is made through it; saving one is not supported.
     public class RenderBuffer
     {
         public RenderBuffer(IntPtr handle) { }

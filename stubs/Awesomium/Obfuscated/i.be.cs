@@ -1,6 +1,6 @@
 // Stands in for Awesomium's obfuscated i.be (Awesomium.Mono.dll), written from how WebViewNative uses it:
-// a native string (NUL-terminated UTF-16, as the stand-in renderer takes it) made from a managed one, and the
-// static helpers that read, make and free native strings.
+// a native string (NUL-terminated UTF-16, as the stand-in renderer takes it) made from a managed one, freed here
+// unless it was handed to the renderer with pz(), and the static helpers that read, make and free native strings.
 using System;
 using System.Runtime.InteropServices;
 
@@ -22,10 +22,13 @@ namespace i
             native = IntPtr.Zero;
         }
 
-        // The native string, to pass to the renderer.
+        // The native string, handed over to the renderer, which frees it once it has copied it: from here on
+        // the finalizer leaves it alone, so the collector cannot free it while the renderer reads it.
         public IntPtr pz()
         {
-            return native;
+            IntPtr handed = native;
+            native = IntPtr.Zero;
+            return handed;
         }
 
         // Reads a native string the renderer handed over (it stays the renderer's); null reads as "".

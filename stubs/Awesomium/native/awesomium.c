@@ -2,8 +2,8 @@
  * nothing. It exports the entry points the web-view example reaches: view creation and destruction, the
  * callback setters of WebViewNative.AddListener/RemoveListener, load_url and get_url. It keeps each view's
  * callbacks and, when a URL is loaded, calls them as a browser would, in order: begin navigation, begin
- * loading, title received, DOM ready, load completed. Strings are NUL-terminated UTF-16, as i.be makes them;
- * parameter layouts are those of WebViewNative's callback delegates. */
+ * loading, title received, DOM ready, load completed. Strings are NUL-terminated UTF-16, as i.be makes them
+ * (with malloc, as Marshal's HGlobal on this system); parameter layouts are those of WebViewNative's callback delegates. */
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
@@ -112,14 +112,14 @@ wchar16 *awe_webview_get_url(awe_webview *view)
     return wdup(view->url, wlen(view->url));
 }
 
-void awe_webview_load_url(awe_webview *view, const wchar16 *url, const wchar16 *frame_name,
-                          const wchar16 *username, const wchar16 *password)
+/* The strings are handed over (i.be.pz()): copied, then freed here. */
+void awe_webview_load_url(awe_webview *view, wchar16 *url, wchar16 *frame_name,
+                          wchar16 *username, wchar16 *password)
 {
-    (void)username; (void)password;
-    /* Copies first: the caller's strings may go while the callbacks run. */
     size_t n = wlen(url);
     wchar16 *u = wdup(url, n);
     wchar16 *frame = wdup(frame_name, wlen(frame_name));
+    free(url); free(frame_name); free(username); free(password);
     free(view->url);
     view->url = wdup(u, n);
 
