@@ -139,7 +139,17 @@ public class LoginTests : GameTest
 		Host.Type("IP:", "127.0.0.1");
 		Host.Type("Port:", closed.ToString());
 		Host.ClickButton("Connect");
-		Until(() => Shows("Connection to 127.0.0.1:" + closed + " failed"));
-		Assert.True(Shows("Waiting for connection"));
+		Until(() => Shows("Connection to 127.0.0.1:" + closed + " failed") && Host.Gui.Any(e => e.field == "Port:"));
+
+		// the form is back: a port that is no number leaves it there, the server's port connects
+		Host.Type("Port:", "x");
+		Host.ClickButton("Connect");
+		Host.Step();
+		Connect(port);
+		Assert.False(Shows("failed"));
+
+		// the connection lost: the form comes back with the message
+		server.Stop();
+		Until(() => Shows("Connection lost") && Host.Gui.Any(e => e.field == "Port:"));
 	}
 }

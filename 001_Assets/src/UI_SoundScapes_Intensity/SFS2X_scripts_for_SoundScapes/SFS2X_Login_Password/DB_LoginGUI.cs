@@ -114,9 +114,14 @@ public class DB_LoginGUI : MonoBehaviour {
 						&& Event.current.character == '\n')
 				)
 			{
-				connectionAttempt = true;				
-				smartFox.Connect(serverIP, Convert.ToInt32(serverPort));
+				int port;
+				if (int.TryParse(serverPort, out port))
+				{
+					connectionAttempt = true;				
+					smartFox.Connect(serverIP, port);
+				}
 			}
+			GUI.Label(new Rect(10, 218, 100, 100), loginErrorMessage);
 		}
 		else if (smartFox.IsConnected())
 		{
@@ -176,16 +181,19 @@ public class DB_LoginGUI : MonoBehaviour {
 		if (success)
 		{
 			SmartFox.Connection = smartFox;
+			loginErrorMessage = string.Empty;
 		}
 		else
 		{
 			loginErrorMessage = error;
+			connectionAttempt = false;
 		}
 	}
 	
 	void OnConnectionLost()
 	{
 		loginErrorMessage = "Connection lost / no connection to server";
+		connectionAttempt = false;
 	}
 
 	
