@@ -152,4 +152,28 @@ public class LoginTests : GameTest
 		server.Stop();
 		Until(() => Shows("Connection lost") && Host.Gui.Any(e => e.field == "Port:"));
 	}
+
+	[Fact]
+	public void Registration_ShownAvatarPressedTwice()
+	{
+		int port = StartServer();
+		Make("Login", typeof(DB_LoginGUI));
+		Connect(port);
+		Host.ClickButton("Register");
+		Until(() => Shows("New Username:"));
+		// the avatar shown from the start (male, Unitary) kept; Register, then Enter before the answer
+		Host.Type("New Username:", "dave");
+		Host.Type("New Password:", "pw");
+		Host.ClickButton("Register");
+		Host.Step();
+		Host.Press("return");
+		Until(() => Application.loadedLevelName == "login");
+		Connect(port);
+		Login("dave", "pw");
+		Until(() => Application.loadedLevelName == "Interstellar_QL");
+		Assert.Equal("A", StaticSwitches.avatarType);
+		var sent = server.Requests.Where(r => r.Cmd == "nwLg").ToArray();
+		Assert.Single(sent);
+		Assert.Equal("M", sent[0].Named["avG"]);
+	}
 }

@@ -25,8 +25,8 @@ public class DB_Register : MonoBehaviour {
 	string username = string.Empty;
 	string password = string.Empty;
 	string levelCode = string.Empty;
-	string avG = string.Empty;
-	string av  = string.Empty;
+	string avG = "M";
+	string av  = "A";
 
 	public bool male = true;
 	public bool female = false;
@@ -69,6 +69,11 @@ public class DB_Register : MonoBehaviour {
 	{
 		SFSEvent.onLogout 				-= OnLogOut;
 		SFSEvent.onExtensionResponse	-= OnExtensionResponse;
+	}
+	
+	void OnDestroy()
+	{
+		UnsubscribeEvents();
 	}
 	
 	// Use this for initialization
@@ -182,12 +187,11 @@ public class DB_Register : MonoBehaviour {
 			if (username == string.Empty || password == string.Empty || av == string.Empty || avG == string.Empty) {
 				regProb = true;
 			} else {
+				regProb = false;
 				regWell = true;
 				if (!regist) {
 					AddLoginDataToDB(username, password, av, avG);
-					if (!wrongUsr && forward) {
-						regist = true;
-					}
+					regist = true;
 				}
 			}
 		}
@@ -282,6 +286,7 @@ public class DB_Register : MonoBehaviour {
 				case "WrgUsr":
 				print (" the UserName already exists! Please choose a different one!");
 				wrongUsr = true;
+				regist = false;
 				StartCoroutine(GiveSomeDelay(1.0F));
 				break;
 			}
@@ -304,6 +309,7 @@ public class DB_Register : MonoBehaviour {
 				case "WrgUsr":
 				print (" the UserName already exists! Please choose a different one!");
 				wrongUsr = true;
+				regist = false;
 				StartCoroutine(GiveSomeDelay(1.0F));
 				break;
 			}
