@@ -124,6 +124,7 @@ public class Level11Hostess : MonoBehaviour
             {
                 this.StartCoroutine(Teleport1());
                 this.ecranTeleport = false;
+                this.interro.SetActive(true);
             }
             if (GUI.Button(new Rect(((float)40), ((float)100), ((float)220), ((float)30)), "Salle de meeting 2"))
             {

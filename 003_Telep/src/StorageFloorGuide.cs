@@ -130,6 +130,7 @@ public class StorageFloorGuide : MonoBehaviour
             {
                 StartCoroutine(Teleport1());
                 ecranTeleport = false;
+                interro.SetActive(true);
             }
             if (GUI.Button(new Rect(40, 100, 220, 30), "Au prochain etage"))
             {

@@ -117,6 +117,7 @@ public class LevelSevenHostess : MonoBehaviour
                 {
                 StartCoroutine(Teleport1());
                 ecranTeleport = false;
+                interro.SetActive(true);
             }
             if (GUI.Button (new Rect(40, 100, 220, 30), "Le bar de la piscine"))
                 {

@@ -150,6 +150,7 @@ public class HostessTeleportMenu : MonoBehaviour
 			{
 				StartCoroutine(Teleport1());
 				ecranTeleport = false;
+				interro.SetActive(true);
 			}
 			
 			if(GUI.Button(new Rect (40,100,220,30), "Devant la grotte aux fées"))
