@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 [Serializable]
-public class Level10Hostess : MonoBehaviour
+public class Hotesse1 : MonoBehaviour
 {
     private int largeur;
     private int hauteur;
@@ -29,7 +29,7 @@ public class Level10Hostess : MonoBehaviour
     public Transform destination2;
     private GameObject cam;
     public GameObject interro;
-    public Level10Hostess()
+    public Hotesse1()
     {
         this.largeur = 300;
         this.hauteur = 260;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 [Serializable]
-public class WelcomeHostess : MonoBehaviour
+public class Hotesse4 : MonoBehaviour
 {
     private int largeur;
     private int hauteur;
@@ -29,7 +29,7 @@ public class WelcomeHostess : MonoBehaviour
     public Transform destination2;
     private GameObject cam;
     public GameObject interro;
-    public WelcomeHostess()
+    public Hotesse4()
     {
         this.largeur = 300;
         this.hauteur = 260;

@@ -3,7 +3,7 @@ using UnityEngine;
 using System.Collections;
 
 [Serializable]
-public class SpaceshipTransferGuide : MonoBehaviour
+public class GrandePorteHangar : MonoBehaviour
 {
 	private int largeur;
 	private int hauteur;
@@ -33,7 +33,7 @@ public class SpaceshipTransferGuide : MonoBehaviour
 	GameObject cam;
 	public GameObject interro;
 	
-	public SpaceshipTransferGuide()
+	public GrandePorteHangar()
 	{
 		largeur = 300;
 		hauteur = 260;

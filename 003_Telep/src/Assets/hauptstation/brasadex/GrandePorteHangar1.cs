@@ -3,7 +3,7 @@ using UnityEngine;
 using System.Collections;
 
 [Serializable]
-public class DomeOneGuide : MonoBehaviour
+public class GrandePorteHangar1 : MonoBehaviour
 {
 	private int largeur;
 	private int hauteur;
@@ -33,7 +33,7 @@ public class DomeOneGuide : MonoBehaviour
 	GameObject cam;
 	public GameObject interro;
 	
-	public DomeOneGuide()
+	public GrandePorteHangar1()
 	{
 		largeur = 300;
 		hauteur = 260;

@@ -3,7 +3,7 @@ using UnityEngine;
 using System.Collections;
 
 [Serializable]
-public class DomeTwoGuide : MonoBehaviour
+public class GrandePorteHangar2 : MonoBehaviour
 {
 	private int largeur;
 	private int hauteur;
@@ -33,7 +33,7 @@ public class DomeTwoGuide : MonoBehaviour
 	GameObject cam;
 	public GameObject interro;
 	
-	public DomeTwoGuide()
+	public GrandePorteHangar2()
 	{
 		largeur = 300;
 		hauteur = 260;
