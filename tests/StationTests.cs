@@ -139,6 +139,27 @@ namespace Tests
 		}
 
 		[Fact]
+		public void S3_LeavingEachZoneFadesItsOwnExitText()
+		{
+			foreach (string n in new[] { "", "1", "601", "602", "603", "604" })
+			{
+				Host.Reset();
+				GUITexture other = Text("GUITextExit of another zone", typeof(GUITextExit));
+				Type type = Scripts.Single(t => t.Name == "TriggerText" + n);
+				GUITexture exit = Text("GUITextExit" + n, typeof(GUITextExit));
+				Set(Zone("TriggerText" + n, type, Vector3.zero).GetComponent(type), n == "604" ? "GUITex2" : "ExitTexture", exit);
+				GameObject player = Player(new Vector3(10, 0, 0));
+				Host.Step();
+				player.transform.position = Vector3.zero;
+				Host.Step();
+				player.transform.position = new Vector3(-10, 0, 0);
+				Frames(() => exit.enabled && exit.color.a > 0.5f, 3);
+				Assert.False(other.enabled, "zone " + n);
+				Frames(() => !exit.enabled, 8);
+			}
+		}
+
+		[Fact]
 		public void S4_TheLocalPadTeleportsThePlayerOneSecondAfterTheCameraAnimation()
 		{
 			GameObject cam = MainCamera();

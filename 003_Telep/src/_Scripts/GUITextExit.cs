@@ -13,6 +13,8 @@ public class GUITextExit : MonoBehaviour
 
 	[System.NonSerialized]
 	public static bool OKPourDesactiv2 = false;
+	[System.NonSerialized]
+	public static GUITexture ExitTexture;
 
 	public float WaitStart;
 	public float DelayTimeFadeIn = 0.2f;
@@ -22,7 +24,7 @@ public class GUITextExit : MonoBehaviour
 	void Update()
 	{
 
-		if (TriggerText.ExitDoor == true)
+		if (TriggerText.ExitDoor == true && ExitTexture == guiTexture)
 		{
 			if (Dispo == true)
 			{	

@@ -31,6 +31,7 @@ public class TriggerText : MonoBehaviour
 		if (GUITextExit.Dispo == vrai)
 		{
 			ExitDoor = true;	
+			GUITextExit.ExitTexture = ExitTexture;
 		}
 	}
 

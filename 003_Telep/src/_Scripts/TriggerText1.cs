@@ -30,7 +30,8 @@ public class TriggerText1 : MonoBehaviour
 		bool vrai = true;
 		if (GUITextExit.Dispo == vrai)
 		{
-			ExitDoor = true;	
+			TriggerText.ExitDoor = true;	
+			GUITextExit.ExitTexture = ExitTexture;
 		}
 	}
 

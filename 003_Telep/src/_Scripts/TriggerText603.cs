@@ -30,7 +30,8 @@ public class TriggerText603 : MonoBehaviour
 		bool vrai = true;
 		if (GUITextExit.Dispo == vrai)
 		{
-			ExitDoor = true;	
+			TriggerText.ExitDoor = true;	
+			GUITextExit.ExitTexture = ExitTexture;
 		}
 	}
 

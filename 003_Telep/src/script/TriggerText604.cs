@@ -22,7 +22,8 @@ public class TriggerText604 : MonoBehaviour
     public virtual void OnTriggerExit(Collider other) {
         if (GUITextExit.Dispo == true)
         {
-            ExitDoor = true;
+            TriggerText.ExitDoor = true;
+            GUITextExit.ExitTexture = GUITex2;
         }
     }
 
