@@ -127,13 +127,15 @@ namespace Tests
 			Host.Run(1);
 			Assert.False(trigger.EnterTexture.enabled);
 
-			// zone 604 (the passage above done) switches off its own scripts
+			// zone 604, after a passage through it, switches off its own scripts
 			GameObject zone604 = Zone("TriggerText604", typeof(TriggerText604), new Vector3(0, 0, 50));
 			TriggerText604 trigger604 = zone604.GetComponent<TriggerText604>();
 			trigger604.DesactiverApresUnPassage = true;
 			trigger604.GUITex1 = Text("GUITextEnter604", typeof(GUITextEnter604));
 			trigger604.GUITex2 = Text("GUITextExit604", typeof(GUITextExit));
 			player.transform.position = new Vector3(0, 0, 50);
+			Host.Step();
+			player.transform.position = new Vector3(10, 0, 50);
 			Frames(() => !trigger604.enabled, 8);
 			Assert.False(trigger604.GUITex1.GetComponent<GUITextEnter604>().enabled);
 		}

@@ -12,7 +12,7 @@ public class GUITextExit : MonoBehaviour
 	private bool TimeLineDoor;
 
 	[System.NonSerialized]
-	public static bool OKPourDesactiv2 = false;
+	public bool OKPourDesactiv2 = false;
 	[System.NonSerialized]
 	public static GUITexture ExitTexture;
 

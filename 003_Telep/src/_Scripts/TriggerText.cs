@@ -41,7 +41,7 @@ public class TriggerText : MonoBehaviour
 	{
 		bool vrai = true;
 
-		if (DesactiverApresUnPassage == vrai && GUITextEnter.OKPourDesactiv == vrai && GUITextExit.OKPourDesactiv2 == vrai)
+		if (DesactiverApresUnPassage == vrai && GUITextEnter.OKPourDesactiv == vrai && ExitTexture.GetComponent<GUITextExit>().OKPourDesactiv2 == vrai)
 		{
 
 			GetComponent<TriggerText>().enabled = false;

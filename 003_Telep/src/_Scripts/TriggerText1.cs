@@ -41,7 +41,7 @@ public class TriggerText1 : MonoBehaviour
 	{
 		bool vrai = true;
 
-		if (DesactiverApresUnPassage == vrai && GUITextEnter1.OKPourDesactiv == vrai && GUITextExit.OKPourDesactiv2 == vrai)
+		if (DesactiverApresUnPassage == vrai && GUITextEnter1.OKPourDesactiv == vrai && ExitTexture.GetComponent<GUITextExit>().OKPourDesactiv2 == vrai)
 		{
 
 			GetComponent<TriggerText1>().enabled = false;

@@ -41,7 +41,7 @@ public class TriggerText601 : MonoBehaviour
 	{
 		bool vrai = true;
 
-		if (DesactiverApresUnPassage == vrai && GUITextEnter601.OKPourDesactiv == vrai && GUITextExit.OKPourDesactiv2 == vrai)
+		if (DesactiverApresUnPassage == vrai && GUITextEnter601.OKPourDesactiv == vrai && ExitTexture.GetComponent<GUITextExit>().OKPourDesactiv2 == vrai)
 		{
 
 			GetComponent<TriggerText601>().enabled = false;

@@ -41,7 +41,7 @@ public class TriggerText602 : MonoBehaviour
 	{
 		bool vrai = true;
 
-		if (DesactiverApresUnPassage == vrai && GUITextEnter602.OKPourDesactiv == vrai && GUITextExit.OKPourDesactiv2 == vrai)
+		if (DesactiverApresUnPassage == vrai && GUITextEnter602.OKPourDesactiv == vrai && ExitTexture.GetComponent<GUITextExit>().OKPourDesactiv2 == vrai)
 		{
 
 			GetComponent<TriggerText602>().enabled = false;

@@ -28,7 +28,7 @@ public class TriggerText604 : MonoBehaviour
     }
 
     public virtual void Update() {
-        if (DesactiverApresUnPassage == true && GUITextEnter604.OKPourDesactiv == true && GUITextExit.OKPourDesactiv2 == true)
+        if (DesactiverApresUnPassage == true && GUITextEnter604.OKPourDesactiv == true && ((GUITextExit)GUITex2.GetComponent(typeof(GUITextExit))).OKPourDesactiv2 == true)
         {
             TriggerText604 component = (TriggerText604)this.GetComponent(typeof(TriggerText604));
             component.enabled = false;
