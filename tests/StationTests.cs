@@ -127,15 +127,38 @@ namespace Tests
 			Host.Run(1);
 			Assert.False(trigger.EnterTexture.enabled);
 
-			// zone 604 (the passage above done) switches off its own scripts
+			// zone 604, after a passage through it, switches off its own scripts
 			GameObject zone604 = Zone("TriggerText604", typeof(TriggerText604), new Vector3(0, 0, 50));
 			TriggerText604 trigger604 = zone604.GetComponent<TriggerText604>();
 			trigger604.DesactiverApresUnPassage = true;
 			trigger604.GUITex1 = Text("GUITextEnter604", typeof(GUITextEnter604));
 			trigger604.GUITex2 = Text("GUITextExit604", typeof(GUITextExit));
 			player.transform.position = new Vector3(0, 0, 50);
+			Host.Step();
+			player.transform.position = new Vector3(10, 0, 50);
 			Frames(() => !trigger604.enabled, 8);
 			Assert.False(trigger604.GUITex1.GetComponent<GUITextEnter604>().enabled);
+		}
+
+		[Fact]
+		public void S3_LeavingEachZoneFadesItsOwnExitText()
+		{
+			foreach (string n in new[] { "", "1", "601", "602", "603", "604" })
+			{
+				Host.Reset();
+				GUITexture other = Text("GUITextExit of another zone", typeof(GUITextExit));
+				Type type = Scripts.Single(t => t.Name == "TriggerText" + n);
+				GUITexture exit = Text("GUITextExit" + n, typeof(GUITextExit));
+				Set(Zone("TriggerText" + n, type, Vector3.zero).GetComponent(type), n == "604" ? "GUITex2" : "ExitTexture", exit);
+				GameObject player = Player(new Vector3(10, 0, 0));
+				Host.Step();
+				player.transform.position = Vector3.zero;
+				Host.Step();
+				player.transform.position = new Vector3(-10, 0, 0);
+				Frames(() => exit.enabled && exit.color.a > 0.5f, 3);
+				Assert.False(other.enabled, "zone " + n);
+				Frames(() => !exit.enabled, 8);
+			}
 		}
 
 		[Fact]

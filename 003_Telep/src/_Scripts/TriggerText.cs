@@ -31,6 +31,7 @@ public class TriggerText : MonoBehaviour
 		if (GUITextExit.Dispo == vrai)
 		{
 			ExitDoor = true;	
+			GUITextExit.ExitTexture = ExitTexture;
 		}
 	}
 
@@ -40,7 +41,7 @@ public class TriggerText : MonoBehaviour
 	{
 		bool vrai = true;
 
-		if (DesactiverApresUnPassage == vrai && GUITextEnter.OKPourDesactiv == vrai && GUITextExit.OKPourDesactiv2 == vrai)
+		if (DesactiverApresUnPassage == vrai && GUITextEnter.OKPourDesactiv == vrai && ExitTexture.GetComponent<GUITextExit>().OKPourDesactiv2 == vrai)
 		{
 
 			GetComponent<TriggerText>().enabled = false;

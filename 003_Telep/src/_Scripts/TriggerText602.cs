@@ -30,7 +30,8 @@ public class TriggerText602 : MonoBehaviour
 		bool vrai = true;
 		if (GUITextExit.Dispo == vrai)
 		{
-			ExitDoor = true;	
+			TriggerText.ExitDoor = true;	
+			GUITextExit.ExitTexture = ExitTexture;
 		}
 	}
 
@@ -40,7 +41,7 @@ public class TriggerText602 : MonoBehaviour
 	{
 		bool vrai = true;
 
-		if (DesactiverApresUnPassage == vrai && GUITextEnter602.OKPourDesactiv == vrai && GUITextExit.OKPourDesactiv2 == vrai)
+		if (DesactiverApresUnPassage == vrai && GUITextEnter602.OKPourDesactiv == vrai && ExitTexture.GetComponent<GUITextExit>().OKPourDesactiv2 == vrai)
 		{
 
 			GetComponent<TriggerText602>().enabled = false;
