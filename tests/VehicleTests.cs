@@ -245,6 +245,7 @@ public class VehicleTests : GameTest
 		World();
 		GameObject prefab = RobotPrefab();
 		Host.Step();
+		GameObject hers = Spawn(prefab, new Vector3(30, 0, 0), client.myUserId + 1, "alice");
 		GameObject robot = Spawn(prefab, new Vector3(0, 0, 20), client.myUserId, "bob");
 		GameObject seat = robot.transform.Find(RobotSeatPath).gameObject;
 		Host.Step();
@@ -259,6 +260,8 @@ public class VehicleTests : GameTest
 		Assert.False(player.GetComponent<MAv_UniversalMove_01>().enabled || player.GetComponent<CharacterController>().enabled);
 		Assert.True(robot.GetComponent<NetworkTransformSender>().enabled);
 		Assert.False(player.GetComponent<NetworkTransformSender>().enabled);
+		// alice's robot, present too, neither drives nor sends
+		Assert.False(hers.GetComponent<MAv_UniversalMove_01>().enabled || hers.GetComponent<CharacterController>().enabled || hers.GetComponent<NetworkTransformSender>().enabled);
 
 		robot.GetComponent<AnimationSynchronizer_02>().lastState = "walk"; // the robot's last clip
 		Host.ClickButton("Off\nSeat");
@@ -273,6 +276,46 @@ public class VehicleTests : GameTest
 		Assert.True(player.GetComponent<MAv_UniversalMove_01>().enabled && player.GetComponent<NetworkTransformSender>().enabled);
 		Assert.False(robotMover.enabled);
 		Assert.Equal("flyidle", avatar.GetComponent<Animation>().Playing);
+	}
+
+	[Fact]
+	public void W12_OtherUsersOnStMoveOnlyTheirOwnRobot()
+	{
+		LogIn();
+		World();
+		GameObject prefab = RobotPrefab();
+		prefab.GetComponent<NetworkTransformReceiver>().enabled = false; // nobody in it yet
+		GameObject alice = Remote(7, new Vector3(50, 0, 0)), carol = Remote(8, new Vector3(-50, 0, 0));
+		Host.Step();
+		NetworkTransformReceiver hers = Spawn(prefab, new Vector3(30, 0, 0), 7, "alice").GetComponent<NetworkTransformReceiver>(); // found first
+		GameObject carolsRobot = Spawn(prefab, new Vector3(-30, 0, 0), 8, "carol");
+		NetworkTransformReceiver carols = carolsRobot.GetComponent<NetworkTransformReceiver>();
+		Host.Step();
+
+		server.Send("OnSt%-1%1%152%7%alice");
+		Pump(() => alice.transform.parent != null);
+		Assert.True(hers.enabled);
+		Assert.False(carols.enabled);
+		server.Send("OnSt%-1%1%152%8%carol");
+		Pump(() => carol.transform.parent != null);
+		server.Send("OnSt%-1%0%152%7%alice");
+		Pump(() => alice.transform.parent == null);
+		Assert.False(hers.enabled);
+		Assert.True(carols.enabled);
+		Assert.Equal(carolsRobot.transform.Find(RobotSeatPath), carol.transform.parent);
+	}
+
+	[Fact]
+	public void W12_ADestroyedRobotNoLongerListens()
+	{
+		LogIn();
+		World();
+		GameObject robot = Spawn(RobotPrefab(), new Vector3(30, 0, 0), 7, "alice");
+		Host.Step();
+		DB_SeatOnMyOwnRobot seat = robot.GetComponentInChildren<DB_SeatOnMyOwnRobot>();
+		UnityEngine.Object.Destroy(robot);
+		Host.Step();
+		Assert.DoesNotContain(seat, (SFSEvent.onExtensionResponse?.GetInvocationList() ?? new Delegate[0]).Select(d => d.Target));
 	}
 
 	[Fact]
@@ -358,6 +401,52 @@ public class VehicleTests : GameTest
 
 		server.Send("DSh%-1%03%7%alice");
 		Pump(() => GameObject.FindWithTag("RemoteShuttle") == null);
+	}
+
+	[Fact]
+	public void W13_LocalShuttlesHiddenOneAfterAnotherAllAppearAgain()
+	{
+		LogIn();
+		World();
+		GameObject remoteShuttle = Make("RemoteShuttle", typeof(MA_ShuttleOwner));
+		remoteShuttle.tag = "RemoteShuttle";
+		DB_RemoteShuttle remotes = player.AddComponent<DB_RemoteShuttle>();
+		remotes.remoteShuttle = Host.Prefab(remoteShuttle);
+		remotes.hideShuttleTime = 3;
+		GameObject local03 = LocalShuttle("03", new Vector3(60, 0, 0)), local04 = LocalShuttle("04", new Vector3(70, 0, 0));
+		Remote(7, new Vector3(40, 0, 0));
+		Remote(8, new Vector3(45, 0, 0));
+		Host.Step();
+
+		server.Send("Sh%-1%03%7%alice");
+		server.Send("DSh%-1%03%7%alice");
+		server.Send("Sh%-1%03%7%alice");  // alice boards 03 again while it is hidden
+		server.Send("Sh%-1%04%8%carol");   // then carol boards 04
+		Pump(() => GameObject.FindGameObjectsWithTag("RemoteShuttle").Length == 2);
+		Assert.False(local03.activeSelf || local04.activeSelf);
+		Host.Run(3);
+		Assert.True(local03.activeSelf && local04.activeSelf);
+	}
+
+	[Fact]
+	public void W13_ADestroyedRemoteShuttleScriptShowsNoShuttle()
+	{
+		LogIn();
+		World();
+		GameObject remoteShuttle = Make("RemoteShuttle", typeof(MA_ShuttleOwner));
+		remoteShuttle.tag = "RemoteShuttle";
+		GameObject prefab = Host.Prefab(remoteShuttle);
+		GameObject previousPlayer = Make("previous LocalPlayer", typeof(DB_RemoteShuttle));
+		previousPlayer.GetComponent<DB_RemoteShuttle>().remoteShuttle = prefab;
+		player.AddComponent<DB_RemoteShuttle>().remoteShuttle = prefab;
+		Remote(7, new Vector3(40, 0, 0));
+		Host.Step();
+		UnityEngine.Object.Destroy(previousPlayer);
+		Host.Step();
+
+		server.Send("Sh%-1%04%7%alice");
+		Pump(() => GameObject.FindWithTag("RemoteShuttle") != null);
+		Assert.Single(GameObject.FindGameObjectsWithTag("RemoteShuttle"));
 	}
 
 	[Fact]

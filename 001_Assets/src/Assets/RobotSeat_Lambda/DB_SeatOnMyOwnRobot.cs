@@ -161,7 +161,7 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
             linkedToR= false;
         }
 
-        else
+        else if (seatBusy)
         {
             mavUnivMove_00.enabled       = false;           // problem if person die without beeing Off
             mavUnivMove_01.enabled       = true;
@@ -439,6 +439,7 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
 
                     foreach (GameObject cubeTypeRobot in removRobList)                      //we scan all the present cubes in the container
                     {
+                        remRobotSeat = null;
 
                         if (state == 1){
 
@@ -506,7 +507,9 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
                         {                                                                   // a la sorite du seat robot...                          
                             remP.transform.parent = null;
 
-                            ntwkTrReceiver_01.enabled = false;
+                            MA_SpellOwner robotOwner = cubeTypeRobot.transform.root.GetComponent<MA_SpellOwner>();
+                            if (robotOwner != null && robotOwner.ownerCode == remotePlayerId)
+                                cubeTypeRobot.GetComponent<NetworkTransformReceiver>().enabled = false;
                             ntTrRcrv.enabled = true;
 
 
@@ -520,6 +523,11 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
     }//end ManageRemotePlayers()
     // called on every application leave - windows closed ...
     void OnApplicationQuit()
+    {
+        UnSubscribeEvents();
+    }
+
+    void OnDestroy()
     {
         UnSubscribeEvents();
     }

@@ -200,9 +200,10 @@ public class DB_RemoteShuttle : MonoBehaviour
 
 	IEnumerator HideLocalShuttleLittleTime(float waitTime)
 	{
+		GameObject hiddenShuttle = localShuttle;
 		yield return new WaitForSeconds (waitTime);
 		
-    	localShuttle.SetActive (true);
+    	hiddenShuttle.SetActive (true);
 	}//closes HideLocalShuttleLittleTime
 	
 	void DeleteRemoteAvatarShuttle(string delNav, int delNavOwnerId, string delNavOwnerName)
@@ -242,6 +243,11 @@ public class DB_RemoteShuttle : MonoBehaviour
 	{
 	   //unsubscribe events, they are not usefull anymore...
 	   UnSubscribeEvents();
+	}
+
+	void OnDestroy ()
+	{
+		UnSubscribeEvents();
 	}
 	
 }//closes class
