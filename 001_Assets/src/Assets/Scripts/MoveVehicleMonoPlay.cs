@@ -61,6 +61,7 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
 			
 			seatBusy = true;
 			anim06 = localPlayer.GetComponentInChildren<SimpleMove06_Anims> ();
+			vehicle = transform.root.gameObject;
 			transform.root.parent= localPlayer.transform;
 			controller.center = controllerCenter;
 

@@ -188,6 +188,7 @@ public class DB_TakeAShuttle : MonoBehaviour
     IEnumerator ReplaceShuttleOnParking(string shutt, float delay)
     {
         yield return new WaitForSeconds(delay);
+        if (seatBusy) yield break;
 
         GameObject localshuttle = GameObject.FindWithTag("vehicle_" + shutt);
         // nothing to do with remote shuttles

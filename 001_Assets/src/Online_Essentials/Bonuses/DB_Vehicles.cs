@@ -331,6 +331,7 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
                     foreach (GameObject shuttle in allShuttles)
                     {
                         MA_SpellOwner spellOwner = null;
+                        myVehicle = null;
 
                         if (state == 1) // je ne veux pas chopper le Owner du clone si state est 0, je chercherai le owner du vehicle directement au lieu de cet endroit.
                         {
@@ -384,6 +385,11 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
 
 
     void OnApplicationQuit()
+    {
+        UnSubscribeEvents();
+    }
+
+    void OnDestroy()
     {
         UnSubscribeEvents();
     }
