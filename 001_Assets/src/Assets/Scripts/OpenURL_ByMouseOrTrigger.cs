@@ -28,7 +28,7 @@ public class OpenURL_ByMouseOrTrigger : MonoBehaviour {
 				if(destination != null){
 					other.transform.position = destination.transform.position;
 				}
-				if(URL_ToOpen != null){
+				if(!string.IsNullOrEmpty(URL_ToOpen)){
 					if(Application.isWebPlayer){
 						string extTab = "window.open('" + EscapeForScript(URL_ToOpen) + "')";
 						Application.ExternalEval(extTab);
@@ -58,7 +58,7 @@ public class OpenURL_ByMouseOrTrigger : MonoBehaviour {
 				if(destination != null){
 					player.transform.position = destination.transform.position;
 				}
-				if(URL_ToOpen != null){
+				if(!string.IsNullOrEmpty(URL_ToOpen)){
 					if(Application.isWebPlayer){
 						string extTab = "window.open('" + EscapeForScript(URL_ToOpen) + "')";
 						Application.ExternalEval(extTab);
