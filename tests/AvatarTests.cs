@@ -51,8 +51,8 @@ public class AvatarTests : GameTest
 	}
 
 	// The world scene: camera, ground, the local player with its scripts and avatar, the NetworkController
-	// object with the spawn controller and the avatar prefabs, the vessel and its seat.
-	void World()
+	// object with the spawn controller and the avatar prefabs, the vessel and its seat (unless left out).
+	void World(bool withVessel = true)
 	{
 		cam = Make("Main Camera", typeof(Camera), typeof(Animation));
 		cam.tag = "MainCamera";
@@ -71,11 +71,14 @@ public class AvatarTests : GameTest
 		home.homePoint = Point("home", 50, 50).gameObject;
 		home.GM_HomePoint = Point("gmHome", -50, -50).gameObject;
 
-		vessel = new GameObject("flyship_01") { tag = "Vessel" };
-		vessel.transform.position = new Vector3(300, 0, 0);
-		chair = Make("chair00", typeof(DB_VesselSeatsManagement_02));
-		chair.tag = "chair00";
-		chair.transform.parent = vessel.transform;
+		if (withVessel)
+		{
+			vessel = new GameObject("flyship_01") { tag = "Vessel" };
+			vessel.transform.position = new Vector3(300, 0, 0);
+			chair = Make("chair00", typeof(DB_VesselSeatsManagement_02));
+			chair.tag = "chair00";
+			chair.transform.parent = vessel.transform;
+		}
 
 		controller = Make("NetworkController", typeof(NetworkController), typeof(DB_PlayerSpawnController_02));
 		spawner = controller.GetComponent<DB_PlayerSpawnController_02>();
@@ -112,12 +115,12 @@ public class AvatarTests : GameTest
 	}
 
 	// the game in the world, signed in as "empty", the spawn done
-	SmartFoxClient EnterWorld(int port, string avType)
+	SmartFoxClient EnterWorld(int port, string avType, bool withVessel = true)
 	{
 		SmartFoxClient game = SignIn("empty");
 		SmartFox.Connection = game;
 		StaticSwitches.avatarType = avType;
-		World();
+		World(withVessel);
 		Until(() => server.Requests.Any(r => r.Cmd == "RmPl"));
 		return game;
 	}
@@ -172,6 +175,31 @@ public class AvatarTests : GameTest
 		Assert.True(player.GetComponent<MAv_UniversalMove_01>().grounded);
 		Assert.Equal(10f, player.GetComponent<MAv_UniversalMove_01>().gravity);
 		Assert.Equal("idle", clips.Playing);
+	}
+
+	[Fact]
+	public void W4_ClipsFollowWithAnotherChildAfterTheAvatar()
+	{
+		World();
+		new GameObject("name label").transform.parent = player.transform;
+		Host.Run(0.2f);
+		Assert.Equal("idle", avatar.GetComponent<Animation>().Playing);
+	}
+
+	// linked to a robot when the world starts, the player drives it; once it is gone, flying idle plays on the avatar
+	[Fact]
+	public void W4_FlyingIdleFallsBackToTheAvatarWhenTheDrivenRobotIsGone()
+	{
+		World();
+		GameObject robot = Make("robot", typeof(CharacterController), typeof(Animation), typeof(SimpleMove06_Anims));
+		robot.tag = "myRobot";
+		robot.transform.position = new Vector3(0, 10, 0);
+		StaticSwitches.LinkedToRobot = true;
+		Host.Run(0.2f);
+		Assert.Equal("flyidle", robot.GetComponent<Animation>().Playing);
+		Object.Destroy(robot);
+		Host.Run(0.2f);
+		Assert.Equal("flyidle", avatar.GetComponent<Animation>().Playing);
 	}
 
 	[Fact]
@@ -317,6 +345,47 @@ public class AvatarTests : GameTest
 		other.SendObject(force);
 		Until(() => { got.AddRange(Objects(other)); return got.Any(o => o.GetString("_cmd") == "t"); });
 
+		other.Logout();
+		Until(() => GameObject.Find("remote_" + id) == null);
+	}
+
+	[Fact]
+	public void W8_AfterTheWorldReloadsEachUserHasOneAvatar()
+	{
+		int port = StartServer();
+		EnterWorld(port, "A");
+		Host.LevelLoader = level => World();
+		Application.LoadLevel("Interstellar_QL");
+		Until(() => server.Requests.Count(r => r.Cmd == "RmPl") == 2);
+		server.Send("RmPl%-1%bobAv%C%F%idle%7%7%bob%2");
+		Until(() => GameObject.Find("remote_7") != null);
+		Host.Step();
+		Assert.Single(Object.FindObjectsOfType<NetworkTransformReceiver>(), r => r.name == "remote_7");
+	}
+
+	[Fact]
+	public void W8_InAWorldWithoutTheVesselTheArrivalRequestsAllGoOut()
+	{
+		int port = StartServer();
+		EnterWorld(port, "A", false);
+		server.Send("RmPl%-1%bobAv%C%F%idle%7%7%bob%2");
+		Until(() => GameObject.Find("remote_7") != null);
+		foreach (string cmd in new[] { "GtSp", "GtSh", "LaPo", "GtSt", "GtEl", "ObUp" })
+			Assert.NotNull(server.WaitForRequest(r => r.Cmd == cmd));
+	}
+
+	// the answer for an entering user carries its unit id too: the avatar still goes when that user leaves
+	[Fact]
+	public void W8_AnEnteringUserWithItsOwnUnitIdGoesWhenItLeaves()
+	{
+		int port = StartServer();
+		EnterWorld(port, "A");
+		SmartFoxClient other = SignIn("bob", "C", "F", "001");
+		other.JoinRoom("Earth");
+		Until(() => server.Requests.Any(r => r.Cmd == "RmDa"));
+		int id = other.myUserId;
+		server.Send("RmDa%-1%C%F%" + id + "%bob%" + (id + 100) + "%bobAv");
+		Until(() => GameObject.Find("remote_" + id) != null);
 		other.Logout();
 		Until(() => GameObject.Find("remote_" + id) == null);
 	}

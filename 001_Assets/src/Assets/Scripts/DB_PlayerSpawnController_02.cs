@@ -244,7 +244,7 @@ public class DB_PlayerSpawnController_02 : MonoBehaviour
 				}
 								
 				//send to SpawnRemotePlayer fct remote player avatar DB infos
-				SpawnRemotePlayer(rem_UnitId, rem_db_avG, rem_av_typ, rem_nam, dem_nam);
+				SpawnRemotePlayer(rem_sfs_Id, rem_db_avG, rem_av_typ, rem_nam, dem_nam);
 
 	
 				break;
@@ -312,7 +312,7 @@ public class DB_PlayerSpawnController_02 : MonoBehaviour
              	rem_nam = dataArray[7];  // getting the remote avatar var name
              	rem_dbAnim = "idle";
              
-             SpawnRemotePlayer(rem_UnitId, rem_db_avG, rem_av_typ, rem_nam, dem_nam);
+             SpawnRemotePlayer(rem_sfs_Id, rem_db_avG, rem_av_typ, rem_nam, dem_nam);
 		 break;//closes case "RemDa"
 	 	}//closes inner switch
 	 	 
@@ -543,7 +543,7 @@ public class DB_PlayerSpawnController_02 : MonoBehaviour
 	
 	void RetrievingVesselPosition()
 	{
-	   if(chairScript.occupiedSeat == false)
+	   if(chairScript == null || chairScript.occupiedSeat == false)
 	   {
 		   ArrayList temp = new ArrayList();
 		   
@@ -587,7 +587,7 @@ public class DB_PlayerSpawnController_02 : MonoBehaviour
 		GameObject robot = GameObject.FindGameObjectWithTag ("myRobot");
 		GameObject pilotSeat = GameObject.FindGameObjectWithTag ("pilotSeat");
 		
-		if(robot != null && onceOnly == false && remote.transform.IsChildOf(pilotSeat.transform) == true)
+		if(robot != null && pilotSeat != null && remote != null && onceOnly == false && remote.transform.IsChildOf(pilotSeat.transform) == true)
 		{
 			SimpleMove06_Anims simple06 = robot.GetComponent<SimpleMove06_Anims>();
 				
@@ -661,6 +661,11 @@ public class DB_PlayerSpawnController_02 : MonoBehaviour
 	
 
 
+
+	void OnDestroy()
+	{
+	   UnSubscribeEvents();
+	}
 
 	void OnApplicationQuit() 
 	{

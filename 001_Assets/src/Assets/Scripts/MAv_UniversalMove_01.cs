@@ -168,6 +168,8 @@ public class MAv_UniversalMove_01 : MonoBehaviour
 			if(child.tag == "localAvatar")
 			{
 				humanoid = true;
+				avatarTypeDone = true;
+				break;
 			}
 			else
 			{
@@ -285,7 +287,7 @@ public class MAv_UniversalMove_01 : MonoBehaviour
 
 		body.Rotate(0, Input.GetAxis("Horizontal") * rotateSpeed, 0);
 		
-		if(Input.GetKeyUp("space"))
+		if(!Input.GetKey("space") && !Input.GetKey(KeyCode.JoystickButton0))
 		{
 			chrono = 0;
 		}
@@ -517,7 +519,7 @@ public class MAv_UniversalMove_01 : MonoBehaviour
 				}
 				else
 				{
-					script_00 = controlableRobot.GetComponentInChildren<SimpleMove06_Anims> ();
+					script_00 = GetComponentInChildren<SimpleMove06_Anims> ();
 				}
 
 						}
