@@ -107,6 +107,19 @@ public class SpellTests : GameTest
 		return r.removables;
 	}
 
+	// The item codes that the item keys sent, in order.
+	string[] ItemCodesSent()
+	{
+		return server.Requests.Where(q => q.Ext == "IIQ" && (q.Cmd == "AdIt" || q.Cmd == "DlIt")).Select(q => q.Params[0]).ToArray();
+	}
+
+	static void PressWith(string modifiers, string key)
+	{
+		foreach (string m in modifiers.Split('+')) Host.KeyDown(m);
+		Press(key);
+		foreach (string m in modifiers.Split('+')) Host.KeyUp(m);
+	}
+
 	[Fact]
 	public void W14_AuraAndRayOnMeAndOthers_PIJ()
 	{
@@ -197,6 +210,40 @@ public class SpellTests : GameTest
 
 		Press("m");
 		Seen("IIQ", "ClDB", "false");
+	}
+
+	[Fact]
+	public void EachItemKeyReachesOnlyItsOwnItem()
+	{
+		World("111111");
+		Items();
+		Host.Step();
+
+		Press("c");
+		PressWith("left alt", "b"); // no region in this level code
+		PressWith("left alt", "9");
+		PressWith("right alt", "9");
+		PressWith("left alt", "2");
+		PressWith("right shift+left alt", "2");
+		PressWith("left alt", "v");
+		Press("m");
+		Seen("IIQ", "ClDB");
+		Assert.Equal(new[] { "01", "39", "49", "32", "82" }, ItemCodesSent());
+	}
+
+	[Fact]
+	public void StoppingAnItemLeavesTheOwnersOtherItems()
+	{
+		World("111111");
+		Items().emitter10 = Prefab("10", "Spell", typeof(MA_SpellOwner));
+		Host.Step();
+		server.Send("It%1%Create%10%0%0%0%0%0%0%1%" + myId + "%alice");
+		server.Send("It%1%Create%103%1%0%0%0%0%0%1%" + myId + "%alice");
+		Pump(() => Find("10(Clone)") && Find("103(Clone)"));
+
+		server.Send("DIt%1%Delete%10%" + myId + "%alice");
+		Pump(() => !Find("10(Clone)"));
+		Assert.True(Find("103(Clone)"));
 	}
 
 	[Fact]

@@ -363,7 +363,7 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
             }
 
             // CREE DU SABLE 12, CLAVIER : Shift + 2
-            if (Input.GetKeyDown("2") && Input.GetKey(KeyCode.RightShift)
+            if (Input.GetKeyDown("2") && Input.GetKey(KeyCode.RightShift) && !Input.GetKey(KeyCode.LeftAlt)
                 && EnterKeyFree() && CheckRights("22"))
             {
                 typeEffect = "22";
@@ -453,7 +453,7 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
             }
 
             // CREE DU SABLE 22, CLAVIER : Alt + 2
-            if (Input.GetKeyDown("2") && Input.GetKey(KeyCode.LeftAlt)
+            if (Input.GetKeyDown("2") && !Input.GetKey(KeyCode.RightShift) && Input.GetKey(KeyCode.LeftAlt)
                 && EnterKeyFree() && CheckRights("32"))
             {
                 typeEffect = "32";
@@ -542,8 +542,8 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
 				InitiateEffect(typeEffect, index);
             }
 
-            // CREE DU SABLE 32, CLAVIER : Alt + 2
-            if (Input.GetKeyDown("2") && !Input.GetKey(KeyCode.LeftShift) && Input.GetKey(KeyCode.LeftAlt)
+            // CREE DU SABLE 32, CLAVIER : Alt droit + 2
+            if (Input.GetKeyDown("2") && !Input.GetKey(KeyCode.LeftShift) && Input.GetKey(KeyCode.RightAlt)
                 && EnterKeyFree() && CheckRights("42"))
             {
                 typeEffect = "42";
@@ -849,6 +849,7 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
 
             // CREE DU PORC 10, CLAVIER : 9
             if (Input.GetKeyDown("9") && !Input.GetKey(KeyCode.RightShift) && !Input.GetKey(KeyCode.UpArrow)
+                && !Input.GetKey(KeyCode.LeftAlt) && !Input.GetKey(KeyCode.RightAlt)
                 && !Input.GetKey(KeyCode.DownArrow) && EnterKeyFree() && CheckRights("89"))
             {
                 typeEffect = "89";
@@ -966,6 +967,7 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
                         index = 112;
                         break;
                     default:
+                        typeEffect = string.Empty;
                         break;
                 }
 				if (CheckRights(typeEffect))
@@ -1028,6 +1030,7 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
                         index = 132;
                         break;
                     default:
+                        typeEffect = string.Empty;
                         break;
                 }
                 if (CheckRights(typeEffect))
@@ -4503,7 +4506,7 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
 		{
 			foreach (GameObject l_item in l_pref)
 			{
-				if (l_item.name.Contains(spellToStop))
+				if (l_item.name == spellToStop + "(Clone)")
 				{
 					MA_SpellOwner l_ownerScript = l_item.GetComponent<MA_SpellOwner>();
 					int l_myOwnerId = l_ownerScript.ownerCode;
@@ -4515,6 +4518,11 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
 			}
 		}
 	}
+
+    void OnDestroy()
+    {
+        UnSubscribeEvents();
+    }
 
     void OnApplicationQuit()
     {
