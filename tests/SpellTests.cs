@@ -107,6 +107,17 @@ public class SpellTests : GameTest
 		return r.removables;
 	}
 
+	// Frames until the game's client has dispatched every answer sent before.
+	void Delivered()
+	{
+		bool done = false;
+		Action<object, string> mark = (data, type) => done |= (string)data == "Mark";
+		SFSEvent.onExtensionResponse += mark;
+		server.Send("Mark");
+		Pump(() => done);
+		SFSEvent.onExtensionResponse -= mark;
+	}
+
 	// The item codes that the item keys sent, in order.
 	string[] ItemCodesSent()
 	{
@@ -149,6 +160,24 @@ public class SpellTests : GameTest
 		server.Send("DSp%1%150%" + myId + "%alice");
 		Pump(() => !player.transform.Find("150(Clone)"));
 		Assert.True(player.transform.Find("141(Clone)"));
+	}
+
+	[Fact]
+	public void ScriptsOfADestroyedPlayerNoLongerAnswer()
+	{
+		World("111111");
+		player.AddComponent<DB_PersonalSpells_02>().spell01 = Prefab("141", "AvSpell", typeof(MA_SpellOwner));
+		Spells03();
+		Items();
+		Host.Step();
+		UnityEngine.Object.Destroy(player); // a scene change
+		Host.Step();
+
+		server.Send("Sp%1%141%" + bobId + "%bob%0%z%111111");
+		server.Send("It%1%Create%01%0%0%0%0%0%0%1%" + bobId + "%bob");
+		Delivered();
+		Assert.Null(remote.transform.Find("141(Clone)"));
+		Assert.Null(Find("01(Clone)"));
 	}
 
 	[Fact]

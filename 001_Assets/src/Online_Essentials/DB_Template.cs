@@ -51,4 +51,9 @@ public class DB_Template : MonoBehaviour
     void OnExtensionResponse(object data, string type)
     {
     }
+
+    void OnDestroy()
+    {
+        UnSubscribeEvents();
+    }
 }

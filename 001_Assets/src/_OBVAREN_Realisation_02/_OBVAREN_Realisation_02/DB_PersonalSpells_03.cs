@@ -689,7 +689,7 @@ public class DB_PersonalSpells_03 : MonoBehaviour
 							if(!directCreation)
 							{
 								sp4a=(GameObject)Instantiate(botParticles,remoteSp4Pos,remoteSp4Rot);
-								StartCoroutine(WaitAfterParticles(timeForShuttle,remoteSp4Pos,remoteSp4Rot,spellType152,spellOwnerId,spellOwnerName,link,rmlvlcode));
+								StartCoroutine(WaitAfterParticles(timeForBot,remoteSp4Pos,remoteSp4Rot,spellType152,spellOwnerId,spellOwnerName,link,rmlvlcode));
 							}else{
 								if(rmlvlcode=="111111"){
 									sp4=(GameObject)Instantiate(spell04_1,remoteSp4Pos+StLi_04_Offset,remoteSp4Rot);	
@@ -924,5 +924,10 @@ public class DB_PersonalSpells_03 : MonoBehaviour
 	{
 		yield return new WaitForSeconds(sec);
 		Destroy (sp);
+	}
+	
+	void OnDestroy()
+	{
+		UnSubscribeEvents();
 	}
 }

@@ -598,4 +598,9 @@ public class DB_PersonalSpells_02 : MonoBehaviour
 			this.DeleteNetworkPersonalSpell(this.spell02.name);
 		}
 	}
+	
+	void OnDestroy()
+	{
+		UnSubscribeEvents();
+	}
 }
