@@ -99,10 +99,10 @@ public class SpellTests : GameTest
 		return items;
 	}
 
-	GameObject[] Removables()
+	GameObject[] Removables(int count = 10)
 	{
 		DB_Removables r = Make("Removables").AddComponent<DB_Removables>();
-		r.removables = Enumerable.Range(1, 10).Select(i => Make("Element" + i)).ToArray();
+		r.removables = Enumerable.Range(1, count).Select(i => Make("Element" + i)).ToArray();
 		Host.Run(1.1f); // the level code is read after 1 s
 		return r.removables;
 	}
@@ -298,6 +298,16 @@ public class SpellTests : GameTest
 		Seen("RIQ", "Ins", "00", "1");
 		server.Send("All1%1");
 		Pump(() => elements.All(e => e.activeSelf));
+	}
+
+	[Fact]
+	public void KeypadNineWithNineElements()
+	{
+		World("111111");
+		Removables(9);
+
+		Press("[9]");
+		Seen("RIQ", "Sup", "09", "0");
 	}
 
 	[Theory]

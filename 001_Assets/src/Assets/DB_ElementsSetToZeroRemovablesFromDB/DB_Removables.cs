@@ -242,19 +242,19 @@ public class DB_Removables : MonoBehaviour
 
     void InitiateRemovable (string element, int item) {
  
-        if (tab[item])
+        if (tab[item - 1])
         {
             SuppressOneRemovable(element);
-            tab[item] = false;
+            tab[item - 1] = false;
 
-            print(tab[item] + ", index = " + item + ", element = " + element);
+            print(tab[item - 1] + ", index = " + item + ", element = " + element);
         }
 
         else
         {
             ReinstallOneOrAllRemovable(element);
-            tab[item] = true;
-            print(tab[item]);
+            tab[item - 1] = true;
+            print(tab[item - 1]);
         }
 
     }//end InitiateRemovable()
@@ -433,6 +433,11 @@ public class DB_Removables : MonoBehaviour
         }
     }
 
+
+    void OnDestroy()
+    {
+        UnSubscribeEvents();
+    }
 
     // called on every application leave - windows closed ...
     void OnApplicationQuit()
