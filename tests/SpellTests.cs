@@ -99,12 +99,36 @@ public class SpellTests : GameTest
 		return items;
 	}
 
-	GameObject[] Removables()
+	GameObject[] Removables(int count = 10)
 	{
 		DB_Removables r = Make("Removables").AddComponent<DB_Removables>();
-		r.removables = Enumerable.Range(1, 10).Select(i => Make("Element" + i)).ToArray();
+		r.removables = Enumerable.Range(1, count).Select(i => Make("Element" + i)).ToArray();
 		Host.Run(1.1f); // the level code is read after 1 s
 		return r.removables;
+	}
+
+	// Frames until the game's client has dispatched every answer sent before.
+	void Delivered()
+	{
+		bool done = false;
+		Action<object, string> mark = (data, type) => done |= (string)data == "Mark";
+		SFSEvent.onExtensionResponse += mark;
+		server.Send("Mark");
+		Pump(() => done);
+		SFSEvent.onExtensionResponse -= mark;
+	}
+
+	// The item codes that the item keys sent, in order.
+	string[] ItemCodesSent()
+	{
+		return server.Requests.Where(q => q.Ext == "IIQ" && (q.Cmd == "AdIt" || q.Cmd == "DlIt")).Select(q => q.Params[0]).ToArray();
+	}
+
+	static void PressWith(string modifiers, string key)
+	{
+		foreach (string m in modifiers.Split('+')) Host.KeyDown(m);
+		Press(key);
+		foreach (string m in modifiers.Split('+')) Host.KeyUp(m);
 	}
 
 	[Fact]
@@ -136,6 +160,24 @@ public class SpellTests : GameTest
 		server.Send("DSp%1%150%" + myId + "%alice");
 		Pump(() => !player.transform.Find("150(Clone)"));
 		Assert.True(player.transform.Find("141(Clone)"));
+	}
+
+	[Fact]
+	public void ScriptsOfADestroyedPlayerNoLongerAnswer()
+	{
+		World("111111");
+		player.AddComponent<DB_PersonalSpells_02>().spell01 = Prefab("141", "AvSpell", typeof(MA_SpellOwner));
+		Spells03();
+		Items();
+		Host.Step();
+		UnityEngine.Object.Destroy(player); // a scene change
+		Host.Step();
+
+		server.Send("Sp%1%141%" + bobId + "%bob%0%z%111111");
+		server.Send("It%1%Create%01%0%0%0%0%0%0%1%" + bobId + "%bob");
+		Delivered();
+		Assert.Null(remote.transform.Find("141(Clone)"));
+		Assert.Null(Find("01(Clone)"));
 	}
 
 	[Fact]
@@ -200,6 +242,40 @@ public class SpellTests : GameTest
 	}
 
 	[Fact]
+	public void EachItemKeyReachesOnlyItsOwnItem()
+	{
+		World("111111");
+		Items();
+		Host.Step();
+
+		Press("c");
+		PressWith("left alt", "b"); // no region in this level code
+		PressWith("left alt", "9");
+		PressWith("right alt", "9");
+		PressWith("left alt", "2");
+		PressWith("right shift+left alt", "2");
+		PressWith("left alt", "v");
+		Press("m");
+		Seen("IIQ", "ClDB");
+		Assert.Equal(new[] { "01", "39", "49", "32", "82" }, ItemCodesSent());
+	}
+
+	[Fact]
+	public void StoppingAnItemLeavesTheOwnersOtherItems()
+	{
+		World("111111");
+		Items().emitter10 = Prefab("10", "Spell", typeof(MA_SpellOwner));
+		Host.Step();
+		server.Send("It%1%Create%10%0%0%0%0%0%0%1%" + myId + "%alice");
+		server.Send("It%1%Create%103%1%0%0%0%0%0%1%" + myId + "%alice");
+		Pump(() => Find("10(Clone)") && Find("103(Clone)"));
+
+		server.Send("DIt%1%Delete%10%" + myId + "%alice");
+		Pump(() => !Find("10(Clone)"));
+		Assert.True(Find("103(Clone)"));
+	}
+
+	[Fact]
 	public void W17_KeypadHidesAndShowsElements_RIQ()
 	{
 		World("111111");
@@ -222,6 +298,16 @@ public class SpellTests : GameTest
 		Seen("RIQ", "Ins", "00", "1");
 		server.Send("All1%1");
 		Pump(() => elements.All(e => e.activeSelf));
+	}
+
+	[Fact]
+	public void KeypadNineWithNineElements()
+	{
+		World("111111");
+		Removables(9);
+
+		Press("[9]");
+		Seen("RIQ", "Sup", "09", "0");
 	}
 
 	[Theory]
