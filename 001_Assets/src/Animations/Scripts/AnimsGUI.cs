@@ -185,6 +185,10 @@ public class AnimsGUI : MonoBehaviour
 				if (GUILayout.Button ("Jump")) {
 					moveCtrlScript.externalAnims = true;
 					if (!StaticSwitches.LinkedToRobot) {
+						script_00 = this.gameObject.GetComponentInChildren<SimpleMove06_Anims> ();
+						if (script_00) {
+							script_00.Jump ();
+						}
 					} else {
 						GameObject robot;
 						robot = GameObject.FindGameObjectWithTag ("myRobot");
@@ -257,6 +261,10 @@ public class AnimsGUI : MonoBehaviour
 				if (GUILayout.Button ("Wave")) {
 					moveCtrlScript.externalAnims = true;
 					if (!StaticSwitches.LinkedToRobot) {
+						script_00 = this.gameObject.GetComponentInChildren<SimpleMove06_Anims> ();
+						if (script_00) {
+							script_00.Wave ();
+						}
 					} else {
 						GameObject robot;
 						robot = GameObject.FindGameObjectWithTag ("myRobot");
