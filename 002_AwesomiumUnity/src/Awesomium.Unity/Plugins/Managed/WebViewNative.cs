@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
@@ -581,7 +579,7 @@ public static bool AddListener(IWebViewHandler listener)
 			throw new ArgumentException("The specified listener is already registered.", "listener");
 		}
 		try {
-			((Collection<IWebViewHandler>)listeners).Add(listener);
+			listeners.Add(listener);
 			awe_webview_set_callback_begin_navigation(instance, beginNavigationCallback);
 			awe_webview_set_callback_begin_loading(instance, beginLoadingCallback);
 			awe_webview_set_callback_finish_loading(instance, loadCompletedCallback);
@@ -667,7 +665,7 @@ public static void RemoveListener(IWebViewHandler listener)
 }
 public static bool ContainsListener(IWebViewHandler listener)
 {
-	return ((Collection<IWebViewHandler>)listeners).Contains(listener);
+	return listeners.Contains(listener);
 }
 		#endregion
 		#region Wrappers
@@ -765,7 +763,7 @@ public static void SetHeaderDefinition(IntPtr instance, string name, NameValueCo
 		keys[index] = i.be.pw(fields.GetKey(index));
 		values[index] = i.be.pw(fields.Get(index));
 	}
-	awe_webview_set_header_definition(instance, nameString.pz(), ((uint)(count)), keys, values);
+	awe_webview_set_header_definition(instance, nameString.pz(), (uint)count, keys, values);
 	for (uint index = 0; index < count; index++) {
 		i.be.pv(keys[index]);
 		i.be.pv(values[index]);
