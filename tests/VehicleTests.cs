@@ -381,7 +381,7 @@ public class VehicleTests : GameTest
 		DB_RemoteShuttle remotes = player.AddComponent<DB_RemoteShuttle>();
 		Child(remoteShuttle, "Label", typeof(TextMesh), typeof(DynamicOwnerLabel)).GetComponent<DynamicOwnerLabel>().parentObject = remoteShuttle.transform;
 		remotes.remoteShuttle = Host.Prefab(remoteShuttle);
-		remotes.hideShuttleTime = 3;
+		remotes.hideShuttleTime = 30;  // longer than any wait for the server: the shuttles stay hidden until Run
 		GameObject local03 = LocalShuttle("03", new Vector3(60, 0, 0));
 		GameObject alice = Remote(7, new Vector3(40, 2, 0));
 		Host.Step();
@@ -396,7 +396,7 @@ public class VehicleTests : GameTest
 		Host.Step();
 		Assert.Equal("alice's Shuttle", shown.GetComponentInChildren<TextMesh>().text);
 		Assert.False(local03.activeSelf);
-		Host.Run(3);
+		Host.Run(30);
 		Assert.True(local03.activeSelf);
 
 		server.Send("DSh%-1%03%7%alice");
@@ -412,7 +412,7 @@ public class VehicleTests : GameTest
 		remoteShuttle.tag = "RemoteShuttle";
 		DB_RemoteShuttle remotes = player.AddComponent<DB_RemoteShuttle>();
 		remotes.remoteShuttle = Host.Prefab(remoteShuttle);
-		remotes.hideShuttleTime = 3;
+		remotes.hideShuttleTime = 30;  // longer than any wait for the server: the shuttles stay hidden until Run
 		GameObject local03 = LocalShuttle("03", new Vector3(60, 0, 0)), local04 = LocalShuttle("04", new Vector3(70, 0, 0));
 		Remote(7, new Vector3(40, 0, 0));
 		Remote(8, new Vector3(45, 0, 0));
@@ -424,7 +424,7 @@ public class VehicleTests : GameTest
 		server.Send("Sh%-1%04%8%carol");   // then carol boards 04
 		Pump(() => GameObject.FindGameObjectsWithTag("RemoteShuttle").Length == 2);
 		Assert.False(local03.activeSelf || local04.activeSelf);
-		Host.Run(3);
+		Host.Run(30);
 		Assert.True(local03.activeSelf && local04.activeSelf);
 	}
 
