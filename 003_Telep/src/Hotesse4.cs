@@ -50,21 +50,21 @@ public class Hotesse4 : MonoBehaviour
         if (this.ecran)
         {
             this.interro.SetActive(false);
-            GUI.BeginGroup(new Rect(((float)this.margeG), ((float)this.margeH), ((float)this.largeur), ((float)this.hauteur)));
-            GUI.Box(new Rect(((float)0), ((float)0), ((float)this.largeur), ((float)this.hauteur)), "Hotesse d\'accueil");
-            GUI.Label(new Rect(((float)10), ((float)20), ((float)280), ((float)80)), "Bonjour voyageur! Je suis une hotesse d\'accueil. Je peux vous aider a mieux comprendre comment diriger votre avatar, ou bien vous teleporter a un endroit de votre choix, desirez-vous quelque chose ?");
-            if (GUI.Button(new Rect(((float)40), ((float)120), ((float)220), ((float)30)), "Comment deplacer mon avatar ?"))
+            GUI.BeginGroup(new Rect(this.margeG, this.margeH, this.largeur, this.hauteur));
+            GUI.Box(new Rect(0, 0, this.largeur, this.hauteur), "Hotesse d\'accueil");
+            GUI.Label(new Rect(10, 20, 280, 80), "Bonjour voyageur! Je suis une hotesse d\'accueil. Je peux vous aider a mieux comprendre comment diriger votre avatar, ou bien vous teleporter a un endroit de votre choix, desirez-vous quelque chose ?");
+            if (GUI.Button(new Rect(40, 120, 220, 30), "Comment deplacer mon avatar ?"))
             {
                 this.GetComponent<AudioSource>().PlayOneShot(this.cEstTresSimple);
                 this.ecranExplic1 = true;
                 this.ecran = false;
             }
-            if (GUI.Button(new Rect(((float)40), ((float)160), ((float)220), ((float)30)), "Je voudrais me teleporter"))
+            if (GUI.Button(new Rect(40, 160, 220, 30), "Je voudrais me teleporter"))
             {
                 this.ecranTeleport = true;
                 this.ecran = false;
             }
-            if (GUI.Button(new Rect(((float)220), ((float)220), ((float)70), ((float)30)), "Au revoir"))
+            if (GUI.Button(new Rect(220, 220, 70, 30), "Au revoir"))
             {
                 this.ecran = false;
                 this.interro.SetActive(true);
@@ -73,9 +73,9 @@ public class Hotesse4 : MonoBehaviour
         }
         if (this.ecranExplic1)
         {
-            GUI.BeginGroup(new Rect(((float)this.margeG), ((float)this.margeH), ((float)this.largeur), ((float)this.hauteur)));
-            GUI.Box(new Rect(((float)0), ((float)0), ((float)this.largeur), ((float)this.hauteur)), this.image1);
-            if (GUI.Button(new Rect(((float)220), ((float)220), ((float)70), ((float)30)), "Suivant >>"))
+            GUI.BeginGroup(new Rect(this.margeG, this.margeH, this.largeur, this.hauteur));
+            GUI.Box(new Rect(0, 0, this.largeur, this.hauteur), this.image1);
+            if (GUI.Button(new Rect(220, 220, 70, 30), "Suivant >>"))
             {
                 this.ecranExplic2 = true;
                 this.ecranExplic1 = false;
@@ -84,9 +84,9 @@ public class Hotesse4 : MonoBehaviour
         }
         if (this.ecranExplic2)
         {
-            GUI.BeginGroup(new Rect(((float)this.margeG), ((float)this.margeH), ((float)this.largeur), ((float)this.hauteur)));
-            GUI.Box(new Rect(((float)0), ((float)0), ((float)this.largeur), ((float)this.hauteur)), this.image2);
-            if (GUI.Button(new Rect(((float)220), ((float)220), ((float)70), ((float)30)), "Suivant >>"))
+            GUI.BeginGroup(new Rect(this.margeG, this.margeH, this.largeur, this.hauteur));
+            GUI.Box(new Rect(0, 0, this.largeur, this.hauteur), this.image2);
+            if (GUI.Button(new Rect(220, 220, 70, 30), "Suivant >>"))
             {
                 this.ecranExplic3 = true;
                 this.ecranExplic2 = false;
@@ -95,9 +95,9 @@ public class Hotesse4 : MonoBehaviour
         }
         if (this.ecranExplic3)
         {
-            GUI.BeginGroup(new Rect(((float)this.margeG), ((float)this.margeH), ((float)this.largeur), ((float)this.hauteur)));
-            GUI.Box(new Rect(((float)0), ((float)0), ((float)this.largeur), ((float)this.hauteur)), this.image3);
-            if (GUI.Button(new Rect(((float)220), ((float)220), ((float)70), ((float)30)), "Suivant >>"))
+            GUI.BeginGroup(new Rect(this.margeG, this.margeH, this.largeur, this.hauteur));
+            GUI.Box(new Rect(0, 0, this.largeur, this.hauteur), this.image3);
+            if (GUI.Button(new Rect(220, 220, 70, 30), "Suivant >>"))
             {
                 this.ecranExplic4 = true;
                 this.ecranExplic3 = false;
@@ -106,9 +106,9 @@ public class Hotesse4 : MonoBehaviour
         }
         if (this.ecranExplic4)
         {
-            GUI.BeginGroup(new Rect(((float)this.margeG), ((float)this.margeH), ((float)this.largeur), ((float)this.hauteur)));
-            GUI.Box(new Rect(((float)0), ((float)0), ((float)this.largeur), ((float)this.hauteur)), this.image4);
-            if (GUI.Button(new Rect(((float)220), ((float)220), ((float)70), ((float)30)), "Merci !"))
+            GUI.BeginGroup(new Rect(this.margeG, this.margeH, this.largeur, this.hauteur));
+            GUI.Box(new Rect(0, 0, this.largeur, this.hauteur), this.image4);
+            if (GUI.Button(new Rect(220, 220, 70, 30), "Merci !"))
             {
                 this.ecranExplic4 = false;
                 this.interro.SetActive(true);
@@ -117,22 +117,22 @@ public class Hotesse4 : MonoBehaviour
         }
         if (this.ecranTeleport)
         {
-            GUI.BeginGroup(new Rect(((float)this.margeG), ((float)this.margeH), ((float)this.largeur), ((float)this.hauteur)));
-            GUI.Box(new Rect(((float)0), ((float)0), ((float)this.largeur), ((float)this.hauteur)), "Hotesse d\'accueil");
-            GUI.Label(new Rect(((float)10), ((float)20), ((float)280), ((float)20)), "Tres bien, ou voulez-vous que je vous teleporte ?");
-            if (GUI.Button(new Rect(((float)40), ((float)60), ((float)220), ((float)30)), "Dans la coupole de méditation"))
+            GUI.BeginGroup(new Rect(this.margeG, this.margeH, this.largeur, this.hauteur));
+            GUI.Box(new Rect(0, 0, this.largeur, this.hauteur), "Hotesse d\'accueil");
+            GUI.Label(new Rect(10, 20, 280, 20), "Tres bien, ou voulez-vous que je vous teleporte ?");
+            if (GUI.Button(new Rect(40, 60, 220, 30), "Dans la coupole de méditation"))
             {
                 this.StartCoroutine(Teleport1());
                 this.ecranTeleport = false;
                 this.interro.SetActive(true);
             }
-            if (GUI.Button(new Rect(((float)40), ((float)100), ((float)220), ((float)30)), "Stars Temple"))
+            if (GUI.Button(new Rect(40, 100, 220, 30), "Stars Temple"))
             {
                 this.StartCoroutine(Teleport2());
                 this.ecranTeleport = false;
                 this.interro.SetActive(true);
             }
-            if (GUI.Button(new Rect(((float)220), ((float)220), ((float)70), ((float)30)), "Au revoir"))
+            if (GUI.Button(new Rect(220, 220, 70, 30), "Au revoir"))
             {
                 this.ecranTeleport = false;
                 this.interro.SetActive(true);
@@ -143,13 +143,13 @@ public class Hotesse4 : MonoBehaviour
     public virtual IEnumerator Teleport1()
     {
         this.cam.GetComponent<Animation>().Play();
-        yield return new WaitForSeconds(((float)1));
+        yield return new WaitForSeconds(1);
         this.joueur.transform.position = this.destination1.position;
     }
     public virtual IEnumerator Teleport2()
     {
         this.cam.GetComponent<Animation>().Play();
-        yield return new WaitForSeconds(((float)1));
+        yield return new WaitForSeconds(1);
         this.joueur.transform.position = this.destination2.position;
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 [Serializable]
 public class TeleportLocal1 : MonoBehaviour
@@ -27,16 +26,16 @@ public class TeleportLocal1 : MonoBehaviour
 
 	public virtual IEnumerator TeleportPlayer( Collider other )
 	{
-		if ((bool) (Object) cam)
+		if (cam)
 		{
 			cam.GetComponent<Animation>().Play();
-			yield return new WaitForSeconds((float) 1);
+			yield return new WaitForSeconds(1);
 			other.transform.position = destination.transform.position;
 			yield return new WaitForSeconds(0.05f);
 		}
 		else
 		{
-			print((object) " ne trouve pas la camera");
+			print(" ne trouve pas la camera");
 		}
 	}
 

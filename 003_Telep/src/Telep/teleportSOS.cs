@@ -30,9 +30,9 @@ public class TeleportSOS : MonoBehaviour
 	public virtual IEnumerator SOS()
 	{
 		cam.GetComponent<Animation>().Play();
-		yield return new WaitForSeconds((float) 1);
+		yield return new WaitForSeconds(1);
 		joueur.transform.position = destination.position;
-		yield return new WaitForSeconds((float) 4);
+		yield return new WaitForSeconds(4);
 		busy = false;
 	}
 
