@@ -5,10 +5,10 @@ using UnityEngine;
 [Serializable]
 public class Hotesse1 : MonoBehaviour
 {
-    private int largeur;
-    private int hauteur;
-    private int margeG;
-    private int margeH;
+    private int largeur = 300;
+    private int hauteur = 260;
+    private int margeG = 10;
+    private int margeH = 10;
     private bool ecran;
     private bool ecranExplic1;
     private bool ecranExplic2;
@@ -29,13 +29,6 @@ public class Hotesse1 : MonoBehaviour
     public Transform destination2;
     private GameObject cam;
     public GameObject interro;
-    public Hotesse1()
-    {
-        this.largeur = 300;
-        this.hauteur = 260;
-        this.margeG = 10;
-        this.margeH = 10;
-    }
     public virtual void Start()
     {
         this.cam = GameObject.FindWithTag("MainCamera");

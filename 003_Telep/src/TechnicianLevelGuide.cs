@@ -4,10 +4,10 @@ using UnityEngine;
 [Serializable]
 public class TechnicianLevelGuide : MonoBehaviour
 {
-    private int largeur;
-    private int hauteur;
-    private int margeG;
-    private int margeH;
+    private int largeur = 300;
+    private int hauteur = 260;
+    private int margeG = 10;
+    private int margeH = 10;
     private bool ecran;
     private bool ecranExplic1;
     private bool ecranExplic2;
@@ -35,14 +35,6 @@ public class TechnicianLevelGuide : MonoBehaviour
     public virtual void Start()
     {
         cam = GameObject.FindWithTag("MainCamera");
-    }
-
-    public TechnicianLevelGuide()
-    {
-        largeur = 300;
-        hauteur = 260;
-        margeG = 10;
-        margeH = 10;
     }
 
     public virtual void OnMouseDown()

@@ -7,16 +7,16 @@ public class GUITextEnter : MonoBehaviour
 {
 	public float WaitStart;
 
-	public float DelayTimeFadeIn;
+	public float DelayTimeFadeIn = 0.2f;
 
 	private bool FadeInDoor;
 
 	[NonSerialized]
 	public static bool Dispo = true;
 
-	public float TimeLine;
+	public float TimeLine = 4f;
 
-	public float DelayTimeFadeOut;
+	public float DelayTimeFadeOut = 0.2f;
 
 	private bool FadeOutDoor;
 
@@ -24,13 +24,6 @@ public class GUITextEnter : MonoBehaviour
 
 	[NonSerialized]
 	public static bool OKPourDesactiv;
-
-	public GUITextEnter()
-	{
-		DelayTimeFadeIn = 0.2f;
-		TimeLine = 4f;
-		DelayTimeFadeOut = 0.2f;
-	}
 
 	public virtual  void Update()
 	{

@@ -5,10 +5,10 @@ using System.Collections;
 [Serializable]
 public class GrandePorteHangar2 : MonoBehaviour
 {
-	private int largeur;
-	private int hauteur;
-	private int margeG;
-	private int margeH;
+	private int largeur = 300;
+	private int hauteur = 260;
+	private int margeG = 10;
+	private int margeH = 10;
 	
 	private bool ecran;
 	private bool ecranExplic1;
@@ -33,14 +33,6 @@ public class GrandePorteHangar2 : MonoBehaviour
 	GameObject cam;
 	public GameObject interro;
 	
-	public GrandePorteHangar2()
-	{
-		largeur = 300;
-		hauteur = 260;
-		margeG = 10;
-		margeH = 10;
-	}
-
 	public virtual void  Start()
 	{
 		cam = GameObject.FindWithTag("MainCamera");
