@@ -152,8 +152,4 @@ public class ZooLevelGuide : MonoBehaviour
         yield return new WaitForSeconds(1f);
         joueur.transform.position = destination2.position;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -94,8 +94,4 @@ public class GUITextEnter : MonoBehaviour
 		Dispo = true;
 		OKPourDesactiv = true;
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

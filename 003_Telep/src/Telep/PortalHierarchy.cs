@@ -16,8 +16,4 @@ public class PortalHierarchy : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/01a_hhierarch.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -38,8 +38,4 @@ public class TeleportLocal1 : MonoBehaviour
 			print(" ne trouve pas la camera");
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

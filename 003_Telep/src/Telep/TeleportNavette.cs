@@ -35,8 +35,4 @@ public class TeleportNavette : MonoBehaviour
 		yield return new WaitForSeconds(4);
 		busy = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -9,7 +9,4 @@ public class LaunchChrome : MonoBehaviour
         Application.OpenURL("file://C:\\CENTRALECONTROLE/Chrome");
     }
 
-    public virtual void Main() {
-    }
-
 }

@@ -8,7 +8,4 @@ public class LaunchFirefox : MonoBehaviour
     public virtual void OnMouseDown() {
         Application.OpenURL("file://C:\\CENTRALECONTROLE/Firefox");
     }
-
-    public virtual void Main() {
-    }
 }

@@ -8,7 +8,4 @@ public class LaunchIE : MonoBehaviour
     public virtual void OnMouseDown() {
         Application.OpenURL("file://C:\\CENTRALECONTROLE/IE");
     }
-
-    public virtual void Main() {
-    }
 }

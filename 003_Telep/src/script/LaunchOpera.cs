@@ -8,7 +8,4 @@ public class LaunchOpera : MonoBehaviour
     public virtual void OnMouseDown() {
         Application.OpenURL("file://C:\\CENTRALECONTROLE/Opera");
     }
-
-    public virtual void Main() {
-    }
 }

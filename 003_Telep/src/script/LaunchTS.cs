@@ -9,7 +9,4 @@ public class LaunchTS : MonoBehaviour
         Application.OpenURL("file://C:\\CENTRALECONTROLE/TS");
     }
 
-    public virtual void Main() {
-    }
-
 }

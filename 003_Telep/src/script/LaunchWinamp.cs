@@ -9,7 +9,4 @@ public class LaunchWinamp : MonoBehaviour
         Application.OpenURL("file://C:\\CENTRALECONTROLE/Winamp");
     }
 
-    public virtual void Main() {
-    }
-
 }

@@ -9,7 +9,4 @@ public class LaunchWowPE : MonoBehaviour
         Application.OpenURL("file://C:\\CENTRALECONTROLE/WowPE");
     }
 
-    public virtual void Main() {
-    }
-
 }

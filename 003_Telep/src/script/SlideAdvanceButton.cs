@@ -11,7 +11,4 @@ public class SlideAdvanceButton : MonoBehaviour
         gameObject.SetActive(false);
     }
 
-    public virtual void Main() {
-    }
-
 }

@@ -39,7 +39,4 @@ public class TriggerText604 : MonoBehaviour
         }
     }
 
-    public virtual void Main() {
-    }
-
 }

@@ -16,8 +16,4 @@ public class PortalAdmirals : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/06t_amiraux.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

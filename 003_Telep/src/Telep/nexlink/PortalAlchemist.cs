@@ -16,8 +16,4 @@ public class PortalAlchemist : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/07t_alchimiste.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalAmazons : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/12t_amazones.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

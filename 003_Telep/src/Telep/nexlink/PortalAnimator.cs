@@ -16,8 +16,4 @@ public class PortalAnimator : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/03t_animateur.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

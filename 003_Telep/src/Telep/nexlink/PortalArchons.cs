@@ -16,8 +16,4 @@ public class PortalArchons : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/13a_archontes.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

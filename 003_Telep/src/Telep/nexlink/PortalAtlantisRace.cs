@@ -16,8 +16,4 @@ public class PortalAtlantisRace : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/02t_raisatlante.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalBerthController : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/13zh_controleurber.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

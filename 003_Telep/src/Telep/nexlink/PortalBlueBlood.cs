@@ -16,8 +16,4 @@ public class PortalBlueBlood : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/05t_sangbleu.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalBrother : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/05a_frere.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalConqueror : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/08zh_conquerant.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalDefender : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/11zh_defendeur.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalEmpirePriestess : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/02zh_pretresseemp.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalExternalController : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/12zh_controleurext.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

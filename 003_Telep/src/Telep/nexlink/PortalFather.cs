@@ -16,8 +16,4 @@ public class PortalFather : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/04a_pere.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalHetaera : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/11t_hetaire.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

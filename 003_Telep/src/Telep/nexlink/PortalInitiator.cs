@@ -16,8 +16,4 @@ public class PortalInitiator : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/11a_initiateur.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

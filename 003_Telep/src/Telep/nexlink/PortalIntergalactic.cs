@@ -16,8 +16,4 @@ public class PortalIntergalactic : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/09t_intergalac.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

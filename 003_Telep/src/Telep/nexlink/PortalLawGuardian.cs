@@ -16,8 +16,4 @@ public class PortalLawGuardian : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/01t_gardienloi.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

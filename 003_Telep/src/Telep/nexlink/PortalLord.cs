@@ -16,8 +16,4 @@ public class PortalLord : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/01zh_seigneur.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

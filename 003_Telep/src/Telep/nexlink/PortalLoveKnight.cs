@@ -16,8 +16,4 @@ public class PortalLoveKnight : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/10zh_chevaliemor.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

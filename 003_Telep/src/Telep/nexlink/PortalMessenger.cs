@@ -16,8 +16,4 @@ public class PortalMessenger : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/08a_messager.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

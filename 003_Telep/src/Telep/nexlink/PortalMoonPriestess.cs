@@ -16,8 +16,4 @@ public class PortalMoonPriestess : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/03zh_pretresselune.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalMutant : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/07zh_mutant.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalNumerology : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/02a_numer.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalOverseer : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/13t_surveilleur.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalPreProgramme : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/10a_preprogramme.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalPrince : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/03a_prince.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalRegulator : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/12a_regulateur.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

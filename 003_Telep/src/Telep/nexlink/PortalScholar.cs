@@ -16,8 +16,4 @@ public class PortalScholar : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/08t_savant.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

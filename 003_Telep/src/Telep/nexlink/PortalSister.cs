@@ -16,8 +16,4 @@ public class PortalSister : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/06a_soeur.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalSynchroniser : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/09zh_synchronisateur.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalSynthetic : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/10t_synthetique.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

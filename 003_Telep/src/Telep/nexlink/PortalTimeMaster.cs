@@ -16,8 +16,4 @@ public class PortalTimeMaster : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/09a_maitretemps.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

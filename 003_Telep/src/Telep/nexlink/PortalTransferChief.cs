@@ -16,8 +16,4 @@ public class PortalTransferChief : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/07a_cheftransfert.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

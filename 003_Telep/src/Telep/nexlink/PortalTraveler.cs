@@ -16,8 +16,4 @@ public class PortalTraveler : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/05zh_voyageur.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalTreasureGuardian : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/04t_gardientresor.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

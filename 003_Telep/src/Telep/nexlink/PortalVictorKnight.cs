@@ -16,8 +16,4 @@ public class PortalVictorKnight : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/04zh_chevaliervict.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalWarrior : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/06zh_baroudeur.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalAncestorMother : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/13g_mereancest.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalAnchorite : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/03g_anachorete.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalArchangel : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/01g_archange.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalChild : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/10g_enfant.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalElf : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/12g_elfe.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalFairies : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/07g_fees.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

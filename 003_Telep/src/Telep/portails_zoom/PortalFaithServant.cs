@@ -16,8 +16,4 @@ public class PortalFaithServant : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/02g_servantfoi.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

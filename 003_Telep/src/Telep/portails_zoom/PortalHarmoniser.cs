@@ -16,8 +16,4 @@ public class PortalHarmoniser : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/06g_harmonisatrice.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalMotherAwakening : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/04g_mereveil.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalMotherGoddess : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/05g_deessemere.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

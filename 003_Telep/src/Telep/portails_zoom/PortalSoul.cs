@@ -16,8 +16,4 @@ public class PortalSoul : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/08g_ame.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

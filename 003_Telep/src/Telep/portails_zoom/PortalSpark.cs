@@ -16,8 +16,4 @@ public class PortalSpark : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/11g_etincelle.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class PortalUnionPriestess : MonoBehaviour
 			Application.OpenURL("http://www.portals.example/portails/09g_pretresseuni.php");
 		}
 	}
-
-	public virtual  void Main()
-	{
-	}
 }
