@@ -27,36 +27,31 @@ public class GUITextEnter : MonoBehaviour
 
 	public virtual  void Update()
 	{
-		bool flag = true;
-		if (TriggerText.EnterDoor == flag && Dispo == flag)
+		if (TriggerText.EnterDoor == true && Dispo == true)
 		{
 			StartCoroutine_Auto(Intro());
 		}
-		if (FadeInDoor == flag)
+		if (FadeInDoor == true)
 		{
 			float num = ((GUITexture) GetComponent(typeof(GUITexture))).color.a + DelayTimeFadeIn * Time.deltaTime;
 			Color val = ((GUITexture) GetComponent(typeof(GUITexture))).color;
-			float num5;
-			val.a = num5 = num;
-			Color color;
-			((GUITexture) GetComponent(typeof(GUITexture))).color = color = val;
+			val.a = num;
+			((GUITexture) GetComponent(typeof(GUITexture))).color = val;
 		}
 		if (!(((GUITexture) GetComponent(typeof(GUITexture))).color.a <= 0.5f))
 		{
 			FadeInDoor = false;
 		}
-		if (TimeLineDoor == flag)
+		if (TimeLineDoor == true)
 		{
 			StartCoroutine_Auto(TimeLife());
 		}
-		if (FadeOutDoor == flag && !FadeInDoor)
+		if (FadeOutDoor == true && !FadeInDoor)
 		{
 			float num6 = ((GUITexture) GetComponent(typeof(GUITexture))).color.a - DelayTimeFadeOut * Time.deltaTime;
 			Color val2 = ((GUITexture) GetComponent(typeof(GUITexture))).color;
-			float num9;
-			val2.a = num9 = num6;
-			Color color2;
-			((GUITexture) GetComponent(typeof(GUITexture))).color = color2 = val2;
+			val2.a = num6;
+			((GUITexture) GetComponent(typeof(GUITexture))).color = val2;
 		}
 		if (!(((GUITexture) GetComponent(typeof(GUITexture))).color.a >= 0))
 		{
@@ -86,10 +81,8 @@ public class GUITextEnter : MonoBehaviour
 	{
 		int num = 0;
 		Color val = ((GUITexture) GetComponent(typeof(GUITexture))).color;
-		float num2;
-		val.a = num2 = num;
-		Color color;
-		((GUITexture) GetComponent(typeof(GUITexture))).color = color = val;
+		val.a = num;
+		((GUITexture) GetComponent(typeof(GUITexture))).color = val;
 		((GUITexture) GetComponent(typeof(GUITexture))).enabled = false;
 		Dispo = true;
 		OKPourDesactiv = true;
