@@ -33,10 +33,10 @@ public class GUITextEnter : MonoBehaviour
 		}
 		if (FadeInDoor == true)
 		{
-			float num = ((GUITexture) GetComponent(typeof(GUITexture))).color.a + DelayTimeFadeIn * Time.deltaTime;
-			Color val = ((GUITexture) GetComponent(typeof(GUITexture))).color;
-			val.a = num;
-			((GUITexture) GetComponent(typeof(GUITexture))).color = val;
+			float alpha = ((GUITexture) GetComponent(typeof(GUITexture))).color.a + DelayTimeFadeIn * Time.deltaTime;
+			Color color = ((GUITexture) GetComponent(typeof(GUITexture))).color;
+			color.a = alpha;
+			((GUITexture) GetComponent(typeof(GUITexture))).color = color;
 		}
 		if (!(((GUITexture) GetComponent(typeof(GUITexture))).color.a <= 0.5f))
 		{
@@ -48,10 +48,10 @@ public class GUITextEnter : MonoBehaviour
 		}
 		if (FadeOutDoor == true && !FadeInDoor)
 		{
-			float num6 = ((GUITexture) GetComponent(typeof(GUITexture))).color.a - DelayTimeFadeOut * Time.deltaTime;
-			Color val2 = ((GUITexture) GetComponent(typeof(GUITexture))).color;
-			val2.a = num6;
-			((GUITexture) GetComponent(typeof(GUITexture))).color = val2;
+			float alpha = ((GUITexture) GetComponent(typeof(GUITexture))).color.a - DelayTimeFadeOut * Time.deltaTime;
+			Color color = ((GUITexture) GetComponent(typeof(GUITexture))).color;
+			color.a = alpha;
+			((GUITexture) GetComponent(typeof(GUITexture))).color = color;
 		}
 		if (!(((GUITexture) GetComponent(typeof(GUITexture))).color.a >= 0))
 		{
@@ -79,10 +79,10 @@ public class GUITextEnter : MonoBehaviour
 
 	public virtual  void Fin()
 	{
-		int num = 0;
-		Color val = ((GUITexture) GetComponent(typeof(GUITexture))).color;
-		val.a = num;
-		((GUITexture) GetComponent(typeof(GUITexture))).color = val;
+		int alpha = 0;
+		Color color = ((GUITexture) GetComponent(typeof(GUITexture))).color;
+		color.a = alpha;
+		((GUITexture) GetComponent(typeof(GUITexture))).color = color;
 		((GUITexture) GetComponent(typeof(GUITexture))).enabled = false;
 		Dispo = true;
 		OKPourDesactiv = true;
