@@ -17,8 +17,7 @@ public class TriggerText : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		bool vrai = true;
-		if (GUITextEnter.Dispo == vrai)
+		if (GUITextEnter.Dispo == true)
 		{
 			EnterDoor = true;	
 		}
@@ -27,8 +26,7 @@ public class TriggerText : MonoBehaviour
 
 	void OnTriggerExit(Collider other)
 	{
-		bool vrai = true;
-		if (GUITextExit.Dispo == vrai)
+		if (GUITextExit.Dispo == true)
 		{
 			ExitDoor = true;	
 			GUITextExit.ExitTexture = ExitTexture;
@@ -39,9 +37,7 @@ public class TriggerText : MonoBehaviour
 
 	void Update()
 	{
-		bool vrai = true;
-
-		if (DesactiverApresUnPassage == vrai && GUITextEnter.OKPourDesactiv == vrai && ExitTexture.GetComponent<GUITextExit>().OKPourDesactiv2 == vrai)
+		if (DesactiverApresUnPassage == true && GUITextEnter.OKPourDesactiv == true && ExitTexture.GetComponent<GUITextExit>().OKPourDesactiv2 == true)
 		{
 
 			GetComponent<TriggerText>().enabled = false;

@@ -17,8 +17,7 @@ public class TriggerText1 : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		bool vrai = true;
-		if (GUITextEnter1.Dispo == vrai)
+		if (GUITextEnter1.Dispo == true)
 		{
 			EnterDoor = true;	
 		}
@@ -27,8 +26,7 @@ public class TriggerText1 : MonoBehaviour
 
 	void OnTriggerExit(Collider other)
 	{
-		bool vrai = true;
-		if (GUITextExit.Dispo == vrai)
+		if (GUITextExit.Dispo == true)
 		{
 			TriggerText.ExitDoor = true;	
 			GUITextExit.ExitTexture = ExitTexture;
@@ -39,9 +37,7 @@ public class TriggerText1 : MonoBehaviour
 
 	void Update()
 	{
-		bool vrai = true;
-
-		if (DesactiverApresUnPassage == vrai && GUITextEnter1.OKPourDesactiv == vrai && ExitTexture.GetComponent<GUITextExit>().OKPourDesactiv2 == vrai)
+		if (DesactiverApresUnPassage == true && GUITextEnter1.OKPourDesactiv == true && ExitTexture.GetComponent<GUITextExit>().OKPourDesactiv2 == true)
 		{
 
 			GetComponent<TriggerText1>().enabled = false;

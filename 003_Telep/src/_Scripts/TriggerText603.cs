@@ -17,8 +17,7 @@ public class TriggerText603 : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		bool vrai = true;
-		if (GUITextEnter603.Dispo == vrai)
+		if (GUITextEnter603.Dispo == true)
 		{
 			EnterDoor = true;	
 		}
@@ -27,8 +26,7 @@ public class TriggerText603 : MonoBehaviour
 
 	void OnTriggerExit(Collider other)
 	{
-		bool vrai = true;
-		if (GUITextExit.Dispo == vrai)
+		if (GUITextExit.Dispo == true)
 		{
 			TriggerText.ExitDoor = true;	
 			GUITextExit.ExitTexture = ExitTexture;
@@ -39,9 +37,7 @@ public class TriggerText603 : MonoBehaviour
 
 	void Update()
 	{
-		bool vrai = true;
-
-		if (DesactiverApresUnPassage == vrai && GUITextEnter603.OKPourDesactiv == vrai && ExitTexture.GetComponent<GUITextExit>().OKPourDesactiv2 == vrai)
+		if (DesactiverApresUnPassage == true && GUITextEnter603.OKPourDesactiv == true && ExitTexture.GetComponent<GUITextExit>().OKPourDesactiv2 == true)
 		{
 
 			GetComponent<TriggerText603>().enabled = false;
