@@ -7,16 +7,16 @@ public class GUITextEnter : MonoBehaviour
 {
 	public float WaitStart;
 
-	public float DelayTimeFadeIn;
+	public float DelayTimeFadeIn = 0.2f;
 
 	private bool FadeInDoor;
 
 	[NonSerialized]
 	public static bool Dispo = true;
 
-	public float TimeLine;
+	public float TimeLine = 4f;
 
-	public float DelayTimeFadeOut;
+	public float DelayTimeFadeOut = 0.2f;
 
 	private bool FadeOutDoor;
 
@@ -25,45 +25,33 @@ public class GUITextEnter : MonoBehaviour
 	[NonSerialized]
 	public static bool OKPourDesactiv;
 
-	public GUITextEnter()
-	{
-		DelayTimeFadeIn = 0.2f;
-		TimeLine = 4f;
-		DelayTimeFadeOut = 0.2f;
-	}
-
 	public virtual  void Update()
 	{
-		bool flag = true;
-		if (TriggerText.EnterDoor == flag && Dispo == flag)
+		if (TriggerText.EnterDoor == true && Dispo == true)
 		{
 			StartCoroutine_Auto(Intro());
 		}
-		if (FadeInDoor == flag)
+		if (FadeInDoor == true)
 		{
-			float num = ((GUITexture) GetComponent(typeof(GUITexture))).color.a + DelayTimeFadeIn * Time.deltaTime;
-			Color val = ((GUITexture) GetComponent(typeof(GUITexture))).color;
-			float num5;
-			val.a = num5 = num;
-			Color color;
-			((GUITexture) GetComponent(typeof(GUITexture))).color = color = val;
+			float alpha = ((GUITexture) GetComponent(typeof(GUITexture))).color.a + DelayTimeFadeIn * Time.deltaTime;
+			Color color = ((GUITexture) GetComponent(typeof(GUITexture))).color;
+			color.a = alpha;
+			((GUITexture) GetComponent(typeof(GUITexture))).color = color;
 		}
 		if (!(((GUITexture) GetComponent(typeof(GUITexture))).color.a <= 0.5f))
 		{
 			FadeInDoor = false;
 		}
-		if (TimeLineDoor == flag)
+		if (TimeLineDoor == true)
 		{
 			StartCoroutine_Auto(TimeLife());
 		}
-		if (FadeOutDoor == flag && !FadeInDoor)
+		if (FadeOutDoor == true && !FadeInDoor)
 		{
-			float num6 = ((GUITexture) GetComponent(typeof(GUITexture))).color.a - DelayTimeFadeOut * Time.deltaTime;
-			Color val2 = ((GUITexture) GetComponent(typeof(GUITexture))).color;
-			float num9;
-			val2.a = num9 = num6;
-			Color color2;
-			((GUITexture) GetComponent(typeof(GUITexture))).color = color2 = val2;
+			float alpha = ((GUITexture) GetComponent(typeof(GUITexture))).color.a - DelayTimeFadeOut * Time.deltaTime;
+			Color color = ((GUITexture) GetComponent(typeof(GUITexture))).color;
+			color.a = alpha;
+			((GUITexture) GetComponent(typeof(GUITexture))).color = color;
 		}
 		if (!(((GUITexture) GetComponent(typeof(GUITexture))).color.a >= 0))
 		{
@@ -91,18 +79,12 @@ public class GUITextEnter : MonoBehaviour
 
 	public virtual  void Fin()
 	{
-		int num = 0;
-		Color val = ((GUITexture) GetComponent(typeof(GUITexture))).color;
-		float num2;
-		val.a = num2 = num;
-		Color color;
-		((GUITexture) GetComponent(typeof(GUITexture))).color = color = val;
+		int alpha = 0;
+		Color color = ((GUITexture) GetComponent(typeof(GUITexture))).color;
+		color.a = alpha;
+		((GUITexture) GetComponent(typeof(GUITexture))).color = color;
 		((GUITexture) GetComponent(typeof(GUITexture))).enabled = false;
 		Dispo = true;
 		OKPourDesactiv = true;
-	}
-
-	public virtual  void Main()
-	{
 	}
 }
