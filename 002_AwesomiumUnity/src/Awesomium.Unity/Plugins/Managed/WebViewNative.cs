@@ -84,194 +84,194 @@ namespace WebViewInterop
 [DllImport("Awesomium",EntryPoint="awe_webview_set_resource_interceptor",CallingConvention=CallingConvention.Cdecl), EditorBrowsableAttribute(EditorBrowsableState.Never)]
 static extern void awe_webview_set_resource_interceptor();
 [DllImport("Awesomium",EntryPoint="awe_webview_load_url",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_load_url(IntPtr p0, IntPtr p1, IntPtr p2, IntPtr p3, IntPtr p4);
+static extern void awe_webview_load_url(IntPtr instance, IntPtr url, IntPtr frameName, IntPtr username, IntPtr password);
 [DllImport("Awesomium",EntryPoint="awe_webview_load_html",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_load_html(IntPtr p0, IntPtr p1, IntPtr p2);
+static extern void awe_webview_load_html(IntPtr instance, IntPtr html, IntPtr frameName);
 [DllImport("Awesomium",EntryPoint="awe_webview_load_file",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_load_file(IntPtr p0, IntPtr p1, IntPtr p2);
+static extern void awe_webview_load_file(IntPtr instance, IntPtr file, IntPtr frameName);
 [DllImport("Awesomium",EntryPoint="awe_webview_go_to_history_offset",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_go_to_history_offset(IntPtr p0, int p1);
+public static extern void awe_webview_go_to_history_offset(IntPtr instance, int offset);
 [DllImport("Awesomium",EntryPoint="awe_webview_stop",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_stop(IntPtr p0);
+public static extern void awe_webview_stop(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_reload",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_reload(IntPtr p0);
+public static extern void awe_webview_reload(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_execute_javascript",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_execute_javascript(IntPtr p0, IntPtr p1, IntPtr p2);
+static extern void awe_webview_execute_javascript(IntPtr instance, IntPtr javascript, IntPtr frameName);
 [DllImport("Awesomium",EntryPoint="awe_webview_execute_javascript_with_result",CallingConvention=CallingConvention.Cdecl)]
-static extern IntPtr awe_webview_execute_javascript_with_result(IntPtr p0, IntPtr p1, IntPtr p2, int p3);
+static extern IntPtr awe_webview_execute_javascript_with_result(IntPtr instance, IntPtr javascript, IntPtr frameName, int timeoutMs);
 [DllImport("Awesomium",EntryPoint="awe_webview_call_javascript_function",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_call_javascript_function(IntPtr p0, IntPtr p1, IntPtr p2, IntPtr p3, IntPtr p4);
+static extern void awe_webview_call_javascript_function(IntPtr instance, IntPtr objectName, IntPtr functionName, IntPtr arguments, IntPtr frameName);
 [DllImport("Awesomium",EntryPoint="awe_webview_create_object",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_create_object(IntPtr p0, IntPtr p1);
+static extern void awe_webview_create_object(IntPtr instance, IntPtr objectName);
 [DllImport("Awesomium",EntryPoint="awe_webview_destroy_object",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_destroy_object(IntPtr p0, IntPtr p1);
+static extern void awe_webview_destroy_object(IntPtr instance, IntPtr objectName);
 [DllImport("Awesomium",EntryPoint="awe_webview_set_object_property",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_set_object_property(IntPtr p0, IntPtr p1, IntPtr p2, IntPtr p3);
+static extern void awe_webview_set_object_property(IntPtr instance, IntPtr objectName, IntPtr propertyName, IntPtr value);
 [DllImport("Awesomium",EntryPoint="awe_webview_set_object_callback",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_set_object_callback(IntPtr p0, IntPtr p1, IntPtr p2);
+static extern void awe_webview_set_object_callback(IntPtr instance, IntPtr objectName, IntPtr callbackName);
 [DllImport("Awesomium",EntryPoint="awe_webview_render",CallingConvention=CallingConvention.Cdecl)]
-static extern IntPtr awe_webview_render(IntPtr p0);
+static extern IntPtr awe_webview_render(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_pause_rendering",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_pause_rendering(IntPtr p0);
+public static extern void awe_webview_pause_rendering(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_resume_rendering",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_resume_rendering(IntPtr p0);
+public static extern void awe_webview_resume_rendering(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_inject_mouse_move",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_inject_mouse_move(IntPtr p0, int p1, int p2);
+public static extern void awe_webview_inject_mouse_move(IntPtr instance, int x, int y);
 [DllImport("Awesomium",EntryPoint="awe_webview_inject_mouse_down",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_inject_mouse_down(IntPtr p0, MouseButton p1);
+public static extern void awe_webview_inject_mouse_down(IntPtr instance, MouseButton button);
 [DllImport("Awesomium",EntryPoint="awe_webview_inject_mouse_up",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_inject_mouse_up(IntPtr p0, MouseButton p1);
+public static extern void awe_webview_inject_mouse_up(IntPtr instance, MouseButton button);
 [DllImport("Awesomium",EntryPoint="awe_webview_inject_mouse_wheel",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_inject_mouse_wheel(IntPtr p0, int p1, int p2);
+public static extern void awe_webview_inject_mouse_wheel(IntPtr instance, int scrollVertical, int scrollHorizontal);
 [DllImport("Awesomium",EntryPoint="awe_webview_inject_keyboard_event",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_inject_keyboard_event(IntPtr p0, WebKeyboardEvent p1);
+public static extern void awe_webview_inject_keyboard_event(IntPtr instance, WebKeyboardEvent keyboardEvent);
 [DllImport("Awesomium",EntryPoint="awe_webview_inject_keyboard_event_win",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_inject_keyboard_event_win(IntPtr p0, int p1, int p2, int p3);
+public static extern void awe_webview_inject_keyboard_event_win(IntPtr instance, int msg, int wParam, int lParam);
 [DllImport("Awesomium",EntryPoint="awe_webview_cut",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_cut(IntPtr p0);
+public static extern void awe_webview_cut(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_copy",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_copy(IntPtr p0);
+public static extern void awe_webview_copy(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_paste",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_paste(IntPtr p0);
+public static extern void awe_webview_paste(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_select_all",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_select_all(IntPtr p0);
+public static extern void awe_webview_select_all(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_get_zoom_for_host",CallingConvention=CallingConvention.Cdecl)]
-static extern int awe_webview_get_zoom_for_host(IntPtr p0, IntPtr p1);
+static extern int awe_webview_get_zoom_for_host(IntPtr instance, IntPtr host);
 [DllImport("Awesomium",EntryPoint="awe_webview_reset_zoom",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_reset_zoom(IntPtr p0);
+public static extern void awe_webview_reset_zoom(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_resize",CallingConvention=CallingConvention.Cdecl)]
 [return: MarshalAs(UnmanagedType.I1)]
-public static extern bool awe_webview_resize(IntPtr p0, int p1, int p2, bool p3, int p4);
+public static extern bool awe_webview_resize(IntPtr instance, int width, int height, bool waitForRepaint, int repaintTimeoutMs);
 [DllImport("Awesomium",EntryPoint="awe_webview_unfocus",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_unfocus(IntPtr p0);
+public static extern void awe_webview_unfocus(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_focus",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_focus(IntPtr p0);
+public static extern void awe_webview_focus(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_set_transparent",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_transparent(IntPtr p0, bool p1);
+public static extern void awe_webview_set_transparent(IntPtr instance, bool isTransparent);
 [DllImport("Awesomium",EntryPoint="awe_webview_set_url_filtering_mode",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_url_filtering_mode(IntPtr p0, URLFilteringMode p1);
+public static extern void awe_webview_set_url_filtering_mode(IntPtr instance, URLFilteringMode mode);
 [DllImport("Awesomium",EntryPoint="awe_webview_add_url_filter",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_add_url_filter(IntPtr p0, IntPtr p1);
+static extern void awe_webview_add_url_filter(IntPtr instance, IntPtr filter);
 [DllImport("Awesomium",EntryPoint="awe_webview_clear_all_url_filters",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_clear_all_url_filters(IntPtr p0);
+public static extern void awe_webview_clear_all_url_filters(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_set_header_definition",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_set_header_definition(IntPtr p0, IntPtr p1, uint p2, IntPtr[] p3, IntPtr[] p4);
+static extern void awe_webview_set_header_definition(IntPtr instance, IntPtr name, uint count, IntPtr[] keys, IntPtr[] values);
 [DllImport("Awesomium",EntryPoint="awe_webview_add_header_rewrite_rule",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_add_header_rewrite_rule(IntPtr p0, IntPtr p1, IntPtr p2);
+static extern void awe_webview_add_header_rewrite_rule(IntPtr instance, IntPtr rule, IntPtr definitionName);
 [DllImport("Awesomium",EntryPoint="awe_webview_remove_header_rewrite_rule",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_remove_header_rewrite_rule(IntPtr p0, IntPtr p1);
+static extern void awe_webview_remove_header_rewrite_rule(IntPtr instance, IntPtr rule);
 [DllImport("Awesomium",EntryPoint="awe_webview_remove_header_rewrite_rules_by_definition_name",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_remove_header_rewrite_rules_by_definition_name(IntPtr p0, IntPtr p1);
+static extern void awe_webview_remove_header_rewrite_rules_by_definition_name(IntPtr instance, IntPtr definitionName);
 [DllImport("Awesomium",EntryPoint="awe_webview_choose_file",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_choose_file(IntPtr p0, IntPtr p1);
+static extern void awe_webview_choose_file(IntPtr instance, IntPtr filePath);
 [DllImport("Awesomium",EntryPoint="awe_webview_print",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_print(IntPtr p0);
+public static extern void awe_webview_print(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_request_scroll_data",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_request_scroll_data(IntPtr p0, IntPtr p1);
+static extern void awe_webview_request_scroll_data(IntPtr instance, IntPtr frameName);
 [DllImport("Awesomium",EntryPoint="awe_webview_find",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_find(IntPtr p0, int p1, IntPtr p2, bool p3, bool p4, bool p5);
+static extern void awe_webview_find(IntPtr instance, int requestId, IntPtr searchString, bool forward, bool caseSensitive, bool findNext);
 [DllImport("Awesomium",EntryPoint="awe_webview_stop_find",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_stop_find(IntPtr p0, bool p1);
+public static extern void awe_webview_stop_find(IntPtr instance, bool clearSelection);
 [DllImport("Awesomium",EntryPoint="awe_webview_translate_page",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_translate_page(IntPtr p0, IntPtr p1, IntPtr p2);
+static extern void awe_webview_translate_page(IntPtr instance, IntPtr sourceLanguage, IntPtr targetLanguage);
 [DllImport("Awesomium",EntryPoint="awe_webview_activate_ime",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_activate_ime(IntPtr p0, bool p1);
+public static extern void awe_webview_activate_ime(IntPtr instance, bool activate);
 [DllImport("Awesomium",EntryPoint="awe_webview_set_ime_composition",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_set_ime_composition(IntPtr p0, IntPtr p1, int p2, int p3, int p4);
+static extern void awe_webview_set_ime_composition(IntPtr instance, IntPtr inputString, int cursorPosition, int targetStart, int targetEnd);
 [DllImport("Awesomium",EntryPoint="awe_webview_confirm_ime_composition",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_confirm_ime_composition(IntPtr p0, IntPtr p1);
+static extern void awe_webview_confirm_ime_composition(IntPtr instance, IntPtr inputString);
 [DllImport("Awesomium",EntryPoint="awe_webview_cancel_ime_composition",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_cancel_ime_composition(IntPtr p0);
+public static extern void awe_webview_cancel_ime_composition(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_login",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_login(IntPtr p0, int p1, IntPtr p2, IntPtr p3);
+static extern void awe_webview_login(IntPtr instance, int requestId, IntPtr username, IntPtr password);
 [DllImport("Awesomium",EntryPoint="awe_webview_cancel_login",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_cancel_login(IntPtr p0, int p1);
+public static extern void awe_webview_cancel_login(IntPtr instance, int requestId);
 [DllImport("Awesomium",EntryPoint="awe_webview_close_javascript_dialog",CallingConvention=CallingConvention.Cdecl)]
-static extern void awe_webview_close_javascript_dialog(IntPtr p0, int p1, bool p2, IntPtr p3);
+static extern void awe_webview_close_javascript_dialog(IntPtr instance, int requestId, bool wasCancelled, IntPtr promptText);
 [DllImport("Awesomium",EntryPoint="awe_webview_copy_image_at",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_copy_image_at(IntPtr p0, int p1, int p2);
+public static extern void awe_webview_copy_image_at(IntPtr instance, int x, int y);
 [DllImport("Awesomium",EntryPoint="awe_webview_destroy",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_destroy(IntPtr p0);
+public static extern void awe_webview_destroy(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_is_dirty",CallingConvention=CallingConvention.Cdecl)]
 [return: MarshalAs(UnmanagedType.I1)]
-public static extern bool awe_webview_is_dirty(IntPtr p0);
+public static extern bool awe_webview_is_dirty(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_is_resizing",CallingConvention=CallingConvention.Cdecl)]
 [return: MarshalAs(UnmanagedType.I1)]
-public static extern bool awe_webview_is_resizing(IntPtr p0);
+public static extern bool awe_webview_is_resizing(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_is_loading_page",CallingConvention=CallingConvention.Cdecl)]
 [return: MarshalAs(UnmanagedType.I1)]
-public static extern bool awe_webview_is_loading_page(IntPtr p0);
+public static extern bool awe_webview_is_loading_page(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_get_dirty_bounds",CallingConvention=CallingConvention.Cdecl)]
-public static extern AweRect awe_webview_get_dirty_bounds(IntPtr p0);
+public static extern AweRect awe_webview_get_dirty_bounds(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_get_history_back_count",CallingConvention=CallingConvention.Cdecl)]
-public static extern int awe_webview_get_history_back_count(IntPtr p0);
+public static extern int awe_webview_get_history_back_count(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_get_history_forward_count",CallingConvention=CallingConvention.Cdecl)]
-public static extern int awe_webview_get_history_forward_count(IntPtr p0);
+public static extern int awe_webview_get_history_forward_count(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_get_zoom",CallingConvention=CallingConvention.Cdecl)]
-public static extern int awe_webview_get_zoom(IntPtr p0);
+public static extern int awe_webview_get_zoom(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_set_zoom",CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_zoom(IntPtr p0, int p1);
+public static extern void awe_webview_set_zoom(IntPtr instance, int zoom);
 [DllImport("Awesomium",EntryPoint="awe_webview_get_url",CallingConvention=CallingConvention.Cdecl)]
-static extern IntPtr awe_webview_get_url(IntPtr p0);
+static extern IntPtr awe_webview_get_url(IntPtr instance);
 [DllImport("Awesomium",EntryPoint="awe_webview_is_transparent",CallingConvention=CallingConvention.Cdecl)]
 [return: MarshalAs(UnmanagedType.I1)]
-public static extern bool awe_webview_is_transparent(IntPtr p0);
+public static extern bool awe_webview_is_transparent(IntPtr instance);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_begin_navigation", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_begin_navigation(IntPtr p0, BeginNavigationCallback p1);
+public static extern void awe_webview_set_callback_begin_navigation(IntPtr instance, BeginNavigationCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_begin_loading", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_begin_loading(IntPtr p0, BeginLoadingCallback p1);
+public static extern void awe_webview_set_callback_begin_loading(IntPtr instance, BeginLoadingCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_finish_loading", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_finish_loading(IntPtr p0, LoadCompletedCallback p1);
+public static extern void awe_webview_set_callback_finish_loading(IntPtr instance, LoadCompletedCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_js_callback", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_js_callback(IntPtr p0, JsCallbackCallback p1);
+public static extern void awe_webview_set_callback_js_callback(IntPtr instance, JsCallbackCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_receive_title", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_receive_title(IntPtr p0, ReceiveTitleCallback p1);
+public static extern void awe_webview_set_callback_receive_title(IntPtr instance, ReceiveTitleCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_change_tooltip", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_change_tooltip(IntPtr p0, ChangeTooltipCallback p1);
+public static extern void awe_webview_set_callback_change_tooltip(IntPtr instance, ChangeTooltipCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_change_cursor", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_change_cursor(IntPtr p0, ChangeCursorCallback p1);
+public static extern void awe_webview_set_callback_change_cursor(IntPtr instance, ChangeCursorCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_change_keyboard_focus", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_change_keyboard_focus(IntPtr p0, ChangeKeyboardFocusCallback p1);
+public static extern void awe_webview_set_callback_change_keyboard_focus(IntPtr instance, ChangeKeyboardFocusCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_change_target_url", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_change_target_url(IntPtr p0, ChangeTargetUrlCallback p1);
+public static extern void awe_webview_set_callback_change_target_url(IntPtr instance, ChangeTargetUrlCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_open_external_link", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_open_external_link(IntPtr p0, OpenExternalLinkCallback p1);
+public static extern void awe_webview_set_callback_open_external_link(IntPtr instance, OpenExternalLinkCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_request_download", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_request_download(IntPtr p0, RequestDownloadCallback p1);
+public static extern void awe_webview_set_callback_request_download(IntPtr instance, RequestDownloadCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_web_view_crashed", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_web_view_crashed(IntPtr p0, WebViewCrashedCallback p1);
+public static extern void awe_webview_set_callback_web_view_crashed(IntPtr instance, WebViewCrashedCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_plugin_crashed", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_plugin_crashed(IntPtr p0, PluginCrashedCallback p1);
+public static extern void awe_webview_set_callback_plugin_crashed(IntPtr instance, PluginCrashedCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_request_move", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_request_move(IntPtr p0, RequestMoveCallback p1);
+public static extern void awe_webview_set_callback_request_move(IntPtr instance, RequestMoveCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_get_page_contents", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_get_page_contents(IntPtr p0, GetPageContentsCallback p1);
+public static extern void awe_webview_set_callback_get_page_contents(IntPtr instance, GetPageContentsCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_dom_ready", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_dom_ready(IntPtr p0, DomReadyCallback p1);
+public static extern void awe_webview_set_callback_dom_ready(IntPtr instance, DomReadyCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_request_file_chooser", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_request_file_chooser(IntPtr p0, RequestFileChooserCallback p1);
+public static extern void awe_webview_set_callback_request_file_chooser(IntPtr instance, RequestFileChooserCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_get_scroll_data", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_get_scroll_data(IntPtr p0, GetScrollDataCallback p1);
+public static extern void awe_webview_set_callback_get_scroll_data(IntPtr instance, GetScrollDataCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_js_console_message", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_js_console_message(IntPtr p0, JsConsoleMessageCallback p1);
+public static extern void awe_webview_set_callback_js_console_message(IntPtr instance, JsConsoleMessageCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_get_find_results", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_get_find_results(IntPtr p0, GetFindResultsCallback p1);
+public static extern void awe_webview_set_callback_get_find_results(IntPtr instance, GetFindResultsCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_update_ime", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_update_ime(IntPtr p0, UpdateImeCallback p1);
+public static extern void awe_webview_set_callback_update_ime(IntPtr instance, UpdateImeCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_show_context_menu", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_show_context_menu(IntPtr p0, ShowContextMenuCallback p1);
+public static extern void awe_webview_set_callback_show_context_menu(IntPtr instance, ShowContextMenuCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_request_login", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_request_login(IntPtr p0, RequestLoginCallback p1);
+public static extern void awe_webview_set_callback_request_login(IntPtr instance, RequestLoginCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_change_history", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_change_history(IntPtr p0, ChangeHistoryCallback p1);
+public static extern void awe_webview_set_callback_change_history(IntPtr instance, ChangeHistoryCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_finish_resize", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_finish_resize(IntPtr p0, FinishResizeCallback p1);
+public static extern void awe_webview_set_callback_finish_resize(IntPtr instance, FinishResizeCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_show_javascript_dialog", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_show_javascript_dialog(IntPtr p0, ShowJavascriptDialogCallback p1);
+public static extern void awe_webview_set_callback_show_javascript_dialog(IntPtr instance, ShowJavascriptDialogCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_resource_request", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_resource_request(IntPtr p0, ResourceRequestCallback p1);
+public static extern void awe_webview_set_callback_resource_request(IntPtr instance, ResourceRequestCallback callback);
 [DllImport("Awesomium", EntryPoint="awe_webview_set_callback_resource_response", CallingConvention=CallingConvention.Cdecl)]
-public static extern void awe_webview_set_callback_resource_response(IntPtr p0, ResourceResponseCallback p1);
+public static extern void awe_webview_set_callback_resource_response(IntPtr instance, ResourceResponseCallback callback);
 		#endregion
 		#region Helpers
 private static bool CanDispatch(IntPtr caller)
