@@ -109,9 +109,9 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
         bool l_return = false;
         string l_levelCod;
 
-         string[] L_tempas = Rights.spellArrayGM;
-         string[] L_temprcas = Rights.spellArrayRC;
-         string[] L_temprcpas = Rights.spellArrayLambda;
+         string[] l_spellArrayGM = Rights.spellArrayGM;
+         string[] l_spellArrayRC = Rights.spellArrayRC;
+         string[] l_spellArrayLambda = Rights.spellArrayLambda;
 
         if (EnterKeyFree())
         {
@@ -129,9 +129,9 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
                     break;
                 //GamesMaster
                 case "111111":
-                    for (int i = 0; i < L_tempas.Length; i++)
+                    for (int i = 0; i < l_spellArrayGM.Length; i++)
                     {
-                        if (spell == L_tempas[i])
+                        if (spell == l_spellArrayGM[i])
                         {
                             l_return = true;
                             return l_return;
@@ -141,9 +141,9 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
 
                     // Referent Cultural
                 case "01Reg":
-                    for (int i = 0; i < L_temprcas.Length; i++)
+                    for (int i = 0; i < l_spellArrayRC.Length; i++)
                     {
-                        if (L_temprcas[i] == spell)
+                        if (l_spellArrayRC[i] == spell)
                         {
                             l_return = true;
                             return l_return;
@@ -153,9 +153,9 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
 
                     // Lambda
                 case "123456":
-                    for (int i = 0; i < L_temprcpas.Length; i++)
+                    for (int i = 0; i < l_spellArrayLambda.Length; i++)
                     {
-                        if (L_temprcpas[i] == spell)
+                        if (l_spellArrayLambda[i] == spell)
                         {
                             l_return = true;
                             return l_return;
