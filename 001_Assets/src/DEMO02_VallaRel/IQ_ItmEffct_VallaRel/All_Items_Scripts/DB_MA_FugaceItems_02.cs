@@ -181,9 +181,6 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
         GameObject l_game = GameObject.Find("NetworkController");
         DB_GlobalGUI_00 l_globGUIScript = l_game.GetComponent<DB_GlobalGUI_00>();
 
-        if (l_globGUIScript)
-        {
-        }
         return l_globGUIScript.enter;
     }
 
@@ -1122,10 +1119,7 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
     ////////////////////////
     private void OnExtensionResponse(object data, string type)
     {
-        if (type == "xml")		// is XML response
-        {
-        }
-        else if (type == "str")		// is String response
+        if (type == "str")		// is String response
         {
             string dataObj = (string)data;
             string[] dataParse = dataObj.Split('%');
