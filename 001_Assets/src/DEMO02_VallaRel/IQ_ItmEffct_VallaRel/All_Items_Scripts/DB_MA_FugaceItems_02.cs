@@ -2836,7 +2836,7 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
         }
     }
 
-    private void Generate00(int spellIdNr, string spellName)
+    private void Generate00(int spOwnId, string spOwnNam)
     {
         GameObject[] l_pref = GameObject.FindGameObjectsWithTag("Spell");
 
@@ -2848,7 +2848,7 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
                 if (l_ownerScript)
                 {
                     int l_myOwnerId = l_ownerScript.ownerCode;
-                    if (spellIdNr == l_myOwnerId)
+                    if (spOwnId == l_myOwnerId)
                     {
                         Destroy(l_item);
                     }
