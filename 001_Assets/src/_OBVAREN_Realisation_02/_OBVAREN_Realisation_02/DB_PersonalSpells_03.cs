@@ -265,19 +265,19 @@ public class DB_PersonalSpells_03 : MonoBehaviour
 			case "01Reg": //bar
 				foreach(string m in C)
 				{
-					if(C[Array.IndexOf(C, m)]==spell){Yeah=true;return Yeah;}
+					if(m==spell){Yeah=true;return Yeah;}
 				}
 			break;
 			case "001": //LigthHouse
 				foreach(string m in A)
 				{
-					if(A[Array.IndexOf(A, m)]==spell){Yeah=true;return Yeah;}
+					if(m==spell){Yeah=true;return Yeah;}
 				}
 			break;
 			case"123456": //Atlantide
 				foreach(string m in B)
 				{
-					if(B[Array.IndexOf(B, m)]==spell){Yeah=true;return Yeah;}
+					if(m==spell){Yeah=true;return Yeah;}
 				}
 			break;
 			default:break;
