@@ -232,7 +232,7 @@ public class DB_PersonalSpells_03 : MonoBehaviour
 	
 	bool CheckRights(string spell)
 	{
-		bool Yeah=false;
+		bool spellIn=false;
 		string roomCode;
 		if(levelCod.Contains("01Reg")) 
 		{
@@ -242,46 +242,46 @@ public class DB_PersonalSpells_03 : MonoBehaviour
 		}
 		
 		//liste des droits bonus
-		string[] Z =Rights.spellArrayGM;
-		string[] C =Rights.spellArrayRC;
-		string[] A =Rights.spellArrayAlpha;
-		string[] B =Rights.spellArrayLambda;
-		string[] Zero =Rights.spellArrayZero;
+		string[] gMArray =Rights.spellArrayGM;
+		string[] rCArray =Rights.spellArrayRC;
+		string[] alphaArray =Rights.spellArrayAlpha;
+		string[] lambdaArray =Rights.spellArrayLambda;
+		string[] zeroArray =Rights.spellArrayZero;
 		
 		switch(roomCode)
 		{
 			case ""://debug
-				foreach(string m in Zero)
+				foreach(string m in zeroArray)
 				{
-					if(m==spell){Yeah=true;return Yeah;}
+					if(m==spell){spellIn=true;return spellIn;}
 				}
 			break;
 			case"111111": //lobby
-				foreach(string m in Z)
+				foreach(string m in gMArray)
 				{
-					if(spell==m){Yeah=true;return Yeah;}
+					if(spell==m){spellIn=true;return spellIn;}
 				}
 			break;
 			case "01Reg": //bar
-				foreach(string m in C)
+				foreach(string m in rCArray)
 				{
-					if(m==spell){Yeah=true;return Yeah;}
+					if(m==spell){spellIn=true;return spellIn;}
 				}
 			break;
 			case "001": //LigthHouse
-				foreach(string m in A)
+				foreach(string m in alphaArray)
 				{
-					if(m==spell){Yeah=true;return Yeah;}
+					if(m==spell){spellIn=true;return spellIn;}
 				}
 			break;
 			case"123456": //Atlantide
-				foreach(string m in B)
+				foreach(string m in lambdaArray)
 				{
-					if(m==spell){Yeah=true;return Yeah;}
+					if(m==spell){spellIn=true;return spellIn;}
 				}
 			break;
 			default:break;
-		}return Yeah;
+		}return spellIn;
 	}
 	
 	public void MessageFromRemote(string message,string id)//remotePlayer ask to create spell (called by NetworkTransformSender)
