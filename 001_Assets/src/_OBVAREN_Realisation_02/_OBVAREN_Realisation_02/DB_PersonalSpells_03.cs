@@ -145,9 +145,9 @@ public class DB_PersonalSpells_03 : MonoBehaviour
 		
 		//fillTab
 		tab=new BitArray(NombreSupDePersoSpells);
-		for (int x=0;x<tab.Length;x++)
+		for (int i=0;i<tab.Length;i++)
 		{
-			tab[x]=true;
+			tab[i]=true;
 		}
 	}
 	
