@@ -493,7 +493,6 @@ public class DB_PersonalSpells_03 : MonoBehaviour
 						orientation=Quaternion.identity;
 					}
 					StartCoroutine(WaitABit(2f,spName_Li,spOwnerId_Li,ownerName_Li,spReceiverId_Li,isLinked_Li,remLVLCode_Li,last_anim_r,position,orientation));
-					break;
 				}
 				break;
 			}
