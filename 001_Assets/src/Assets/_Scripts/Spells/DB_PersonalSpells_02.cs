@@ -306,7 +306,7 @@ public class DB_PersonalSpells_02 : MonoBehaviour
 			rayString = rayString + "Off";
 		}
 		
-		string llL = levelCod;
+		string roomCode = levelCod;
 		if (StaticSwitches.display)
 		{
 			// button 01 : show on off.
@@ -320,7 +320,7 @@ public class DB_PersonalSpells_02 : MonoBehaviour
 			
 			// button 02 : show on off.
 			// ************************
-			if (llL == "111111" && GUI.Button(new Rect(Screen.width - 150, Screen.height - 50, 43, 43), rayString))
+			if (roomCode == "111111" && GUI.Button(new Rect(Screen.width - 150, Screen.height - 50, 43, 43), rayString))
 			{
 				spellName = spell02.name;
 				
@@ -590,10 +590,10 @@ public class DB_PersonalSpells_02 : MonoBehaviour
 	void OnUserLeaveRoom (int roomId, int userId, string userName)
 	{
 		
-		string username = userId.ToString();
-		string idN = "remote_" + username;
+		string usrId = userId.ToString();
+		string remName = "remote_" + usrId;
 		
-		if (idN == this.remoteName)
+		if (remName == this.remoteName)
 		{
 			this.DeleteNetworkPersonalSpell(this.spell02.name);
 		}
