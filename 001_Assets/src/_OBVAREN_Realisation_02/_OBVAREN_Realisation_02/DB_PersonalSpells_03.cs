@@ -145,9 +145,9 @@ public class DB_PersonalSpells_03 : MonoBehaviour
 		
 		//fillTab
 		tab=new BitArray(NombreSupDePersoSpells);
-		for (int x=0;x<tab.Length;x++)
+		for (int i=0;i<tab.Length;i++)
 		{
-			tab[x]=true;
+			tab[i]=true;
 		}
 	}
 	
@@ -232,7 +232,7 @@ public class DB_PersonalSpells_03 : MonoBehaviour
 	
 	bool CheckRights(string spell)
 	{
-		bool Yeah=false;
+		bool spellIn=false;
 		string roomCode;
 		if(levelCod.Contains("01Reg")) 
 		{
@@ -242,46 +242,46 @@ public class DB_PersonalSpells_03 : MonoBehaviour
 		}
 		
 		//liste des droits bonus
-		string[] Z =Rights.spellArrayGM;
-		string[] C =Rights.spellArrayRC;
-		string[] A =Rights.spellArrayAlpha;
-		string[] B =Rights.spellArrayLambda;
-		string[] Zero =Rights.spellArrayZero;
+		string[] gMArray =Rights.spellArrayGM;
+		string[] rCArray =Rights.spellArrayRC;
+		string[] alphaArray =Rights.spellArrayAlpha;
+		string[] lambdaArray =Rights.spellArrayLambda;
+		string[] zeroArray =Rights.spellArrayZero;
 		
 		switch(roomCode)
 		{
 			case ""://debug
-				foreach(string m in Zero)
+				foreach(string m in zeroArray)
 				{
-					if(m==spell){Yeah=true;return Yeah;}
+					if(m==spell){spellIn=true;return spellIn;}
 				}
 			break;
 			case"111111": //lobby
-				foreach(string m in Z)
+				foreach(string m in gMArray)
 				{
-					if(spell==m){Yeah=true;return Yeah;}
+					if(spell==m){spellIn=true;return spellIn;}
 				}
 			break;
 			case "01Reg": //bar
-				foreach(string m in C)
+				foreach(string m in rCArray)
 				{
-					if(C[Array.IndexOf(C, m)]==spell){Yeah=true;return Yeah;}
+					if(m==spell){spellIn=true;return spellIn;}
 				}
 			break;
 			case "001": //LigthHouse
-				foreach(string m in A)
+				foreach(string m in alphaArray)
 				{
-					if(A[Array.IndexOf(A, m)]==spell){Yeah=true;return Yeah;}
+					if(m==spell){spellIn=true;return spellIn;}
 				}
 			break;
 			case"123456": //Atlantide
-				foreach(string m in B)
+				foreach(string m in lambdaArray)
 				{
-					if(B[Array.IndexOf(B, m)]==spell){Yeah=true;return Yeah;}
+					if(m==spell){spellIn=true;return spellIn;}
 				}
 			break;
 			default:break;
-		}return Yeah;
+		}return spellIn;
 	}
 	
 	public void MessageFromRemote(string message,string id)//remotePlayer ask to create spell (called by NetworkTransformSender)
@@ -493,7 +493,6 @@ public class DB_PersonalSpells_03 : MonoBehaviour
 						orientation=Quaternion.identity;
 					}
 					StartCoroutine(WaitABit(2f,spName_Li,spOwnerId_Li,ownerName_Li,spReceiverId_Li,isLinked_Li,remLVLCode_Li,last_anim_r,position,orientation));
-					break;
 				}
 				break;
 			}

@@ -109,9 +109,9 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
         bool l_return = false;
         string l_levelCod;
 
-         string[] L_tempas = Rights.spellArrayGM;
-         string[] L_temprcas = Rights.spellArrayRC;
-         string[] L_temprcpas = Rights.spellArrayLambda;
+         string[] l_spellArrayGM = Rights.spellArrayGM;
+         string[] l_spellArrayRC = Rights.spellArrayRC;
+         string[] l_spellArrayLambda = Rights.spellArrayLambda;
 
         if (EnterKeyFree())
         {
@@ -129,9 +129,9 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
                     break;
                 //GamesMaster
                 case "111111":
-                    for (int i = 0; i < L_tempas.Length; i++)
+                    for (int i = 0; i < l_spellArrayGM.Length; i++)
                     {
-                        if (spell == L_tempas[i])
+                        if (spell == l_spellArrayGM[i])
                         {
                             l_return = true;
                             return l_return;
@@ -141,9 +141,9 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
 
                     // Referent Cultural
                 case "01Reg":
-                    for (int i = 0; i < L_temprcas.Length; i++)
+                    for (int i = 0; i < l_spellArrayRC.Length; i++)
                     {
-                        if (L_temprcas[i] == spell)
+                        if (l_spellArrayRC[i] == spell)
                         {
                             l_return = true;
                             return l_return;
@@ -153,9 +153,9 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
 
                     // Lambda
                 case "123456":
-                    for (int i = 0; i < L_temprcpas.Length; i++)
+                    for (int i = 0; i < l_spellArrayLambda.Length; i++)
                     {
-                        if (L_temprcpas[i] == spell)
+                        if (l_spellArrayLambda[i] == spell)
                         {
                             l_return = true;
                             return l_return;
@@ -181,9 +181,6 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
         GameObject l_game = GameObject.Find("NetworkController");
         DB_GlobalGUI_00 l_globGUIScript = l_game.GetComponent<DB_GlobalGUI_00>();
 
-        if (l_globGUIScript)
-        {
-        }
         return l_globGUIScript.enter;
     }
 
@@ -1122,10 +1119,7 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
     ////////////////////////
     private void OnExtensionResponse(object data, string type)
     {
-        if (type == "xml")		// is XML response
-        {
-        }
-        else if (type == "str")		// is String response
+        if (type == "str")		// is String response
         {
             string dataObj = (string)data;
             string[] dataParse = dataObj.Split('%');
@@ -2842,7 +2836,7 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
         }
     }
 
-    private void Generate00(int spellIdNr, string spellName)
+    private void Generate00(int spOwnId, string spOwnNam)
     {
         GameObject[] l_pref = GameObject.FindGameObjectsWithTag("Spell");
 
@@ -2854,7 +2848,7 @@ public class DB_MA_FugaceItems_02 : MonoBehaviour {
                 if (l_ownerScript)
                 {
                     int l_myOwnerId = l_ownerScript.ownerCode;
-                    if (spellIdNr == l_myOwnerId)
+                    if (spOwnId == l_myOwnerId)
                     {
                         Destroy(l_item);
                     }
