@@ -8,8 +8,7 @@ public class PortalHierarchy : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/01a_hhierarch.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/01a_hhierarch.php')");
 		}
 		else
 		{

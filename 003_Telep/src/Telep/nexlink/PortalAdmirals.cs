@@ -8,8 +8,7 @@ public class PortalAdmirals : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/06t_amiraux.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/06t_amiraux.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalAlchemist : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/07t_alchimiste.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/07t_alchimiste.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalAmazons : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/12t_amazones.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/12t_amazones.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalAnimator : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/03t_animateur.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/03t_animateur.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalArchons : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/13a_archontes.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/13a_archontes.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalAtlantisRace : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/02t_raisatlante.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/02t_raisatlante.php')");
 		}
 		else
 		{

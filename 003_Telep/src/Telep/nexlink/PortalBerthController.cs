@@ -8,8 +8,7 @@ public class PortalBerthController : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/13zh_controleurber.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/13zh_controleurber.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalBlueBlood : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/05t_sangbleu.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/05t_sangbleu.php')");
 		}
 		else
 		{

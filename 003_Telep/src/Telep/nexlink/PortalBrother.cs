@@ -8,8 +8,7 @@ public class PortalBrother : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/05a_frere.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/05a_frere.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalConqueror : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/08zh_conquerant.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/08zh_conquerant.php')");
 		}
 		else
 		{

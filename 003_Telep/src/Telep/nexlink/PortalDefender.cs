@@ -8,8 +8,7 @@ public class PortalDefender : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/11zh_defendeur.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/11zh_defendeur.php')");
 		}
 		else
 		{

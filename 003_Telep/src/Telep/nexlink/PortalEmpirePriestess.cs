@@ -8,8 +8,7 @@ public class PortalEmpirePriestess : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/02zh_pretresseemp.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/02zh_pretresseemp.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalExternalController : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/12zh_controleurext.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/12zh_controleurext.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalFather : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/04a_pere.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/04a_pere.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalHetaera : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/11t_hetaire.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/11t_hetaire.php')");
 		}
 		else
 		{

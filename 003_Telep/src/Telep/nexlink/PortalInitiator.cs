@@ -8,8 +8,7 @@ public class PortalInitiator : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/11a_initiateur.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/11a_initiateur.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalIntergalactic : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/09t_intergalac.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/09t_intergalac.php')");
 		}
 		else
 		{

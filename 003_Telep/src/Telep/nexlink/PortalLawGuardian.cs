@@ -8,8 +8,7 @@ public class PortalLawGuardian : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/01t_gardienloi.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/01t_gardienloi.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalLord : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/01zh_seigneur.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/01zh_seigneur.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalLoveKnight : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/10zh_chevaliemor.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/10zh_chevaliemor.php')");
 		}
 		else
 		{

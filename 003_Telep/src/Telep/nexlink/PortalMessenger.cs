@@ -8,8 +8,7 @@ public class PortalMessenger : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/08a_messager.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/08a_messager.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalMoonPriestess : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/03zh_pretresselune.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/03zh_pretresselune.php')");
 		}
 		else
 		{

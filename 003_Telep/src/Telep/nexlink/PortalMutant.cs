@@ -8,8 +8,7 @@ public class PortalMutant : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/07zh_mutant.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/07zh_mutant.php')");
 		}
 		else
 		{

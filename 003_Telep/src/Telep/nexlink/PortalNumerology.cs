@@ -8,8 +8,7 @@ public class PortalNumerology : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/02a_numer.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/02a_numer.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalOverseer : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/13t_surveilleur.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/13t_surveilleur.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalPreProgramme : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/10a_preprogramme.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/10a_preprogramme.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalPrince : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/03a_prince.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/03a_prince.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalRegulator : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/12a_regulateur.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/12a_regulateur.php')");
 		}
 		else
 		{

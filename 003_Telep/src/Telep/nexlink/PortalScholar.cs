@@ -8,8 +8,7 @@ public class PortalScholar : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/08t_savant.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/08t_savant.php')");
 		}
 		else
 		{

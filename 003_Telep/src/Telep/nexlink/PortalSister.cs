@@ -8,8 +8,7 @@ public class PortalSister : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/06a_soeur.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/06a_soeur.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalSynchroniser : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/09zh_synchronisateur.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/09zh_synchronisateur.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalSynthetic : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/10t_synthetique.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/10t_synthetique.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalTimeMaster : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/09a_maitretemps.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/09a_maitretemps.php')");
 		}
 		else
 		{

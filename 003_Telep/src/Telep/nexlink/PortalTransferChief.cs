@@ -8,8 +8,7 @@ public class PortalTransferChief : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/07a_cheftransfert.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/07a_cheftransfert.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalTraveler : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/05zh_voyageur.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/05zh_voyageur.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalTreasureGuardian : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/04t_gardientresor.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/04t_gardientresor.php')");
 		}
 		else
 		{

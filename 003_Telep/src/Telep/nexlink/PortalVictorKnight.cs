@@ -8,8 +8,7 @@ public class PortalVictorKnight : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/04zh_chevaliervict.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/04zh_chevaliervict.php')");
 		}
 		else
 		{

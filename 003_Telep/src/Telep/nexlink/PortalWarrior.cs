@@ -8,8 +8,7 @@ public class PortalWarrior : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/06zh_baroudeur.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/06zh_baroudeur.php')");
 		}
 		else
 		{

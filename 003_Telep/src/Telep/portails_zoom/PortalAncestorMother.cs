@@ -8,8 +8,7 @@ public class PortalAncestorMother : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/13g_mereancest.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/13g_mereancest.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalAnchorite : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/03g_anachorete.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/03g_anachorete.php')");
 		}
 		else
 		{

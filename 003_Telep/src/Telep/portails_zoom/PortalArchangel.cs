@@ -8,8 +8,7 @@ public class PortalArchangel : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/01g_archange.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/01g_archange.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalChild : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/10g_enfant.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/10g_enfant.php')");
 		}
 		else
 		{

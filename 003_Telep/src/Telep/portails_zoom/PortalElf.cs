@@ -8,8 +8,7 @@ public class PortalElf : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/12g_elfe.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/12g_elfe.php')");
 		}
 		else
 		{

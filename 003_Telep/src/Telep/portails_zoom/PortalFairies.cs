@@ -8,8 +8,7 @@ public class PortalFairies : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/07g_fees.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/07g_fees.php')");
 		}
 		else
 		{

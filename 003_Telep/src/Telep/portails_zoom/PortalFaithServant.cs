@@ -8,8 +8,7 @@ public class PortalFaithServant : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/02g_servantfoi.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/02g_servantfoi.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalHarmoniser : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/06g_harmonisatrice.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/06g_harmonisatrice.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalMotherAwakening : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/04g_mereveil.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/04g_mereveil.php')");
 		}
 		else
 		{

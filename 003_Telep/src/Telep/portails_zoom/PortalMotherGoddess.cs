@@ -8,8 +8,7 @@ public class PortalMotherGoddess : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/05g_deessemere.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/05g_deessemere.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalSoul : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/08g_ame.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/08g_ame.php')");
 		}
 		else
 		{

@@ -8,8 +8,7 @@ public class PortalSpark : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/11g_etincelle.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/11g_etincelle.php')");
 		}
 		else
 		{

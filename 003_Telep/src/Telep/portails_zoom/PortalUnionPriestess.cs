@@ -8,8 +8,7 @@ public class PortalUnionPriestess : MonoBehaviour
 	{
 		if (Application.isWebPlayer)
 		{
-			string text = "window.open('http://www.portals.example/portails/09g_pretresseuni.php')";
-			Application.ExternalEval(text);
+			Application.ExternalEval("window.open('http://www.portals.example/portails/09g_pretresseuni.php')");
 		}
 		else
 		{
