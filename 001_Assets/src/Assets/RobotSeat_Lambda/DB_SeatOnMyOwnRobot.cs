@@ -35,7 +35,7 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
 
     private SimpleMove06_Anims anim06;
 
-    private WowCamera_003 scrpt;
+    private WowCamera_003 wowCamScrpt;
 
     GameObject localPlayer;
     GameObject camera_01;
@@ -131,7 +131,7 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
         ntwkTrSender_01 = transform.root.GetComponent<NetworkTransformSender>();
         ntwkTrReceiver_01 = transform.root.GetComponent<NetworkTransformReceiver>();
         animSync_01 = transform.root.GetComponent<AnimationSynchronizer_02>();
-        scrpt = camera_01.GetComponent<WowCamera_003>();
+        wowCamScrpt = camera_01.GetComponent<WowCamera_003>();
 
         controller_01.enabled = false;
         mavUnivMove_01.enabled = false;
@@ -243,7 +243,7 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
 
                     if (camera_01 != null){
             
-                        scrpt.maxDistance = maxCamDistance;
+                        wowCamScrpt.maxDistance = maxCamDistance;
                     }
 
                 }
@@ -336,7 +336,7 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
 
         if (camera_01 != null)
         {
-            scrpt.maxDistance = maxCamDistanceOff;
+            wowCamScrpt.maxDistance = maxCamDistanceOff;
         }
 
         seatBusy        = false;

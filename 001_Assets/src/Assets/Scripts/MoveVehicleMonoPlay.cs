@@ -21,7 +21,7 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
 	private bool seatBusy = false;
 	private MAv_UniversalMove_01 mavUnivMove;
 	private SimpleMove06_Anims anim06;
-	private WowCamera_232 scrpt;
+	private WowCamera_232 wowCamScrpt;
 	private CharacterController controller;
 	private GameObject localPlayer;
 	private GameObject vehicle;
@@ -34,7 +34,7 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
 		controller = localPlayer.GetComponent<CharacterController> ();
 		mavUnivMove = localPlayer.GetComponent<MAv_UniversalMove_01> ();
 		vehicle = GameObject.FindWithTag ("vehicle");
-		scrpt = camera_01.GetComponent<WowCamera_232>();
+		wowCamScrpt = camera_01.GetComponent<WowCamera_232>();
 	}
 
 	void Update ()
@@ -77,7 +77,7 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
 			
 			
 			if (camera_01 != null) {
-				scrpt.maxDistance = maxCamDistance;
+				wowCamScrpt.maxDistance = maxCamDistance;
 			}
 		}
 	}
@@ -103,7 +103,7 @@ public class MoveVehicleMonoPlay : MonoBehaviour {
 
 		
 			if (camera_01 != null) {
-				scrpt.maxDistance = maxCamDistanceOff;
+				wowCamScrpt.maxDistance = maxCamDistanceOff;
 			}
 			
 				seatBusy = false;

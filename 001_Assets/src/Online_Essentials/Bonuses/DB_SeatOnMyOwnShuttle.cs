@@ -30,7 +30,7 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
     public bool seatBusy = false;
     MAv_UniversalMove_01 mavUnivMove;
     SimpleMove06_Anims anim06;
-    WowCamera_003 scrpt;
+    WowCamera_003 wowCamScrpt;
     CharacterController controller;
     GameObject localPlayer;
     GameObject camera_01;
@@ -87,7 +87,7 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
         localPlayer = GameObject.FindWithTag("Player");
         controller = localPlayer.GetComponent<CharacterController>();
         mavUnivMove = localPlayer.GetComponent<MAv_UniversalMove_01>();
-        scrpt = camera_01.GetComponent<WowCamera_003>();
+        wowCamScrpt = camera_01.GetComponent<WowCamera_003>();
     }
 
     void Update()
@@ -156,7 +156,7 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
 
                 if (camera_01 != null)
                 {
-                    scrpt.maxDistance = maxCamDistance;
+                    wowCamScrpt.maxDistance = maxCamDistance;
                 }
             }
         }
@@ -238,7 +238,7 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
 
         if (camera_01 != null)
         {
-            scrpt.maxDistance = maxCamDistanceOff;
+            wowCamScrpt.maxDistance = maxCamDistanceOff;
         }
         seatBusy = false;
         if (anim06 != null)

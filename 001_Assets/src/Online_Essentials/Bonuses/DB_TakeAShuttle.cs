@@ -23,7 +23,7 @@ public class DB_TakeAShuttle : MonoBehaviour
     public bool seatBusy = false;
     MAv_UniversalMove_01 mavUnivMove;
     SimpleMove06_Anims anim06;
-    WowCamera_232 scrpt;
+    WowCamera_232 wowCamScrpt;
     DB_RemoteShuttle remShutScrpt;
     CharacterController controller;
     GameObject localPlayer;
@@ -80,7 +80,7 @@ public class DB_TakeAShuttle : MonoBehaviour
         mavUnivMove = localPlayer.GetComponent<MAv_UniversalMove_01>();
         remShutScrpt = localPlayer.GetComponent<DB_RemoteShuttle>();
         vehicle = GameObject.FindWithTag(vehicleTagName);
-        scrpt = camera_01.GetComponent<WowCamera_232>();
+        wowCamScrpt = camera_01.GetComponent<WowCamera_232>();
         shuttleNr = vehicleTagName.Remove(0, 8);
     }
 
@@ -123,7 +123,7 @@ public class DB_TakeAShuttle : MonoBehaviour
 
             if (camera_01 != null)
             {
-                scrpt.maxDistance = maxCamDistance;
+                wowCamScrpt.maxDistance = maxCamDistance;
             }
         }
     }
@@ -149,7 +149,7 @@ public class DB_TakeAShuttle : MonoBehaviour
             }
             if (camera_01 != null)
             {
-                scrpt.maxDistance = maxCamDistanceOff;
+                wowCamScrpt.maxDistance = maxCamDistanceOff;
             }
             seatBusy = false;
 
