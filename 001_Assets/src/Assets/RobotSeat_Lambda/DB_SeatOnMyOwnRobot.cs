@@ -56,7 +56,7 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
     public bool linkedToR;
 
 	private bool onOff;
-    private int robotId;
+    private int robotOwnerId;
     public bool readyToFire;
 
     private string onOf                 = string.Empty;
@@ -206,9 +206,9 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
 
         if (spellOwnerOnR != null)
         {
-            robotId = spellOwnerOnR.ownerCode;
+            robotOwnerId = spellOwnerOnR.ownerCode;
 
-            if (robotId == smartFox.myUserId && !seatBusy)
+            if (robotOwnerId == smartFox.myUserId && !seatBusy)
             {
                  localPlayer.transform.position = transform.position;
                  localPlayer.transform.rotation = transform.rotation;

@@ -36,7 +36,7 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
     GameObject camera_01;
     bool onOff = false;
     string onOf = string.Empty;
-    int shuttleId;
+    int shuttleOwnerId;
     
     public string spell_03_Code = "151";
     public bool readyToFire = false;
@@ -128,9 +128,9 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
         MA_SpellOwner owner = transform.root.GetComponent<MA_SpellOwner>();
         if (owner != null)
         {
-            shuttleId = owner.ownerCode;
+            shuttleOwnerId = owner.ownerCode;
             if (
-                shuttleId == smartFox.myUserId &&
+                shuttleOwnerId == smartFox.myUserId &&
                 !seatBusy
                )
             {
