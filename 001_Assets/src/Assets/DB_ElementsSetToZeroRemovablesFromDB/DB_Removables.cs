@@ -162,9 +162,9 @@ public class DB_Removables : MonoBehaviour
     {
         bool cast = false;
 
-        string[] tmp = Rights.spellArrayGM;
-        string[] tmp1 = Rights.spellArrayRC;
-        string[] tmp2 = Rights.spellArrayLambda;
+        string[] gMArray = Rights.spellArrayGM;
+        string[] rCArray = Rights.spellArrayRC;
+        string[] lambdaArray = Rights.spellArrayLambda;
 
         if (EnterKeyFree())
         {
@@ -188,9 +188,9 @@ public class DB_Removables : MonoBehaviour
 
                 case "111111":
 
-                    for (int i = 0; i < tmp.Length; i++)
+                    for (int i = 0; i < gMArray.Length; i++)
                     {
-                        if (spell == tmp[i])
+                        if (spell == gMArray[i])
                         {
                             cast = true;
                             return cast;
@@ -202,9 +202,9 @@ public class DB_Removables : MonoBehaviour
 
                 case "01Reg":
 
-                    for (int i = 0; i < tmp1.Length; i++)
+                    for (int i = 0; i < rCArray.Length; i++)
                     {
-                        if (tmp1[i] == spell)
+                        if (rCArray[i] == spell)
                         {
                             cast = true;
                             return cast;
@@ -214,9 +214,9 @@ public class DB_Removables : MonoBehaviour
 
                 case "123456":
 
-                    for (int i = 0; i < tmp2.Length; i++)
+                    for (int i = 0; i < lambdaArray.Length; i++)
                     {
-                        if (tmp2[i] == spell)
+                        if (lambdaArray[i] == spell)
                         {
                             cast = true;
                             return cast;
@@ -261,9 +261,9 @@ public class DB_Removables : MonoBehaviour
 
     bool EnterKeyFree()
     {
-        GameObject gO00 = GameObject.Find("NetworkController");
+        GameObject networkController = GameObject.Find("NetworkController");
 
-        DB_GlobalGUI_00 enterKeyGlobalScript = gO00.GetComponent<DB_GlobalGUI_00>();
+        DB_GlobalGUI_00 enterKeyGlobalScript = networkController.GetComponent<DB_GlobalGUI_00>();
 
        return enterKeyGlobalScript.enter;
     }//end EnterKeyFree()
@@ -273,12 +273,12 @@ public class DB_Removables : MonoBehaviour
     void SuppressOneRemovable(string remov)
     {
 
-        int test = 0;
+        int state = 0;
 
         var parameters = new ArrayList();
 
         parameters.Add(remov);
-        parameters.Add(test);
+        parameters.Add(state);
 
         smartFox.SendXtMessage(extensionName, "Sup", parameters, "str");
         
@@ -288,12 +288,12 @@ public class DB_Removables : MonoBehaviour
 
     void ReinstallOneOrAllRemovable(string remov){
 
-        int test = 1;
+        int state = 1;
 
         var parameters = new ArrayList();
 
         parameters.Add(remov);
-        parameters.Add(test);
+        parameters.Add(state);
 
         smartFox.SendXtMessage(extensionName, "Ins", parameters, "str");
 
