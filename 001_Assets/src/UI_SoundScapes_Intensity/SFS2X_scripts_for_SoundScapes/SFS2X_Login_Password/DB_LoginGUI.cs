@@ -248,12 +248,12 @@ public class DB_LoginGUI : MonoBehaviour {
 				break;
 				
 				case "gvId":
-				SFSObject h1 = sfsObj.GetObj("h2");
-				for (int i=0; i <h1.Size();i++)
+				SFSObject users = sfsObj.GetObj("h2");
+				for (int i=0; i <users.Size();i++)
 				{
-					sfs_Id = (int)h1.GetObj(""+i).GetNumber("usrId");
-					nam = h1.GetObj(""+i).GetString("usrNam");
-					av_Typ = h1.GetObj(""+i).GetString("avTyp");
+					sfs_Id = (int)users.GetObj(""+i).GetNumber("usrId");
+					nam = users.GetObj(""+i).GetString("usrNam");
+					av_Typ = users.GetObj(""+i).GetString("avTyp");
 					
 				}
 				smartFox.myUserId = sfs_Id;
@@ -263,13 +263,13 @@ public class DB_LoginGUI : MonoBehaviour {
 				break;
 				
 				case "nwlg":
-				SFSObject similutan = sfsObj.GetObj("db");
-				int tour = similutan.Size();
-				for (int i=0; i <similutan.Size();i++)
+				SFSObject dbUsers = sfsObj.GetObj("db");
+				int tour = dbUsers.Size();
+				for (int i=0; i <dbUsers.Size();i++)
 				{
-					int userId = int.Parse(similutan.GetObj(""+i).GetString("id"));
-					string userName = similutan.GetObj(""+i).GetString("username");
-					string p = similutan.GetObj(""+i).GetString("pass");
+					int userId = int.Parse(dbUsers.GetObj(""+i).GetString("id"));
+					string userName = dbUsers.GetObj(""+i).GetString("username");
+					string p = dbUsers.GetObj(""+i).GetString("pass");
 					
 				}
 					break;
