@@ -11,7 +11,7 @@ public class DB_RemoteShuttle : MonoBehaviour
 	
 	GameObject[] remotePlayersContainer;
 	
-	GameObject sch1;
+	GameObject remoteShuttleClone;
 	GameObject localShuttle;
 	
 	bool uniqueShuttleCreation;
@@ -161,10 +161,10 @@ public class DB_RemoteShuttle : MonoBehaviour
 					float r_z = remote.transform.rotation.z;
 					float r_w = remote.transform.rotation.w;
 				
-					sch1 = (GameObject)Instantiate (remoteShuttle, new Vector3(v_x, v_y, v_z), new Quaternion(r_x, r_y, r_z, r_w));
-					sch1.transform.parent = remote.transform;
+					remoteShuttleClone = (GameObject)Instantiate (remoteShuttle, new Vector3(v_x, v_y, v_z), new Quaternion(r_x, r_y, r_z, r_w));
+					remoteShuttleClone.transform.parent = remote.transform;
 					
-					MA_ShuttleOwner ownerScrpt = sch1.GetComponent<MA_ShuttleOwner>();
+					MA_ShuttleOwner ownerScrpt = remoteShuttleClone.GetComponent<MA_ShuttleOwner>();
 					
 					ownerScrpt.ownerCode = navOwnerId;
 					ownerScrpt.ownerName = navOwnerName;
