@@ -35,7 +35,7 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
 
     private SimpleMove06_Anims anim06;
 
-    private WowCamera_003 scrpt;
+    private WowCamera_003 wowCamScrpt;
 
     GameObject localPlayer;
     GameObject camera_01;
@@ -56,7 +56,7 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
     public bool linkedToR;
 
 	private bool onOff;
-    private int robotId;
+    private int robotOwnerId;
     public bool readyToFire;
 
     private string onOf                 = string.Empty;
@@ -131,7 +131,7 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
         ntwkTrSender_01 = transform.root.GetComponent<NetworkTransformSender>();
         ntwkTrReceiver_01 = transform.root.GetComponent<NetworkTransformReceiver>();
         animSync_01 = transform.root.GetComponent<AnimationSynchronizer_02>();
-        scrpt = camera_01.GetComponent<WowCamera_003>();
+        wowCamScrpt = camera_01.GetComponent<WowCamera_003>();
 
         controller_01.enabled = false;
         mavUnivMove_01.enabled = false;
@@ -206,9 +206,9 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
 
         if (spellOwnerOnR != null)
         {
-            robotId = spellOwnerOnR.ownerCode;
+            robotOwnerId = spellOwnerOnR.ownerCode;
 
-            if (robotId == smartFox.myUserId && !seatBusy)
+            if (robotOwnerId == smartFox.myUserId && !seatBusy)
             {
                  localPlayer.transform.position = transform.position;
                  localPlayer.transform.rotation = transform.rotation;
@@ -243,7 +243,7 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
 
                     if (camera_01 != null){
             
-                        scrpt.maxDistance = maxCamDistance;
+                        wowCamScrpt.maxDistance = maxCamDistance;
                     }
 
                 }
@@ -336,7 +336,7 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
 
         if (camera_01 != null)
         {
-            scrpt.maxDistance = maxCamDistanceOff;
+            wowCamScrpt.maxDistance = maxCamDistanceOff;
         }
 
         seatBusy        = false;
@@ -392,7 +392,7 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
 
                     print("recois dans OnSt, state = " + stateOn + ", owner id = " + idOwner + ", owner name = " + ownerName + "pour spell " + spellResponseOn);
 
-                    if (idOwner != smartFox.myUserId && spellResponseOn.Equals("152")){
+                    if (idOwner != smartFox.myUserId && spellResponseOn.Equals(spell_04_Code)){
 
                         ManageRemotePlayersOnSeat(idOwner, stateOn);
 

@@ -30,13 +30,13 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
     public bool seatBusy = false;
     MAv_UniversalMove_01 mavUnivMove;
     SimpleMove06_Anims anim06;
-    WowCamera_003 scrpt;
+    WowCamera_003 wowCamScrpt;
     CharacterController controller;
     GameObject localPlayer;
     GameObject camera_01;
     bool onOff = false;
     string onOf = string.Empty;
-    int shuttleId;
+    int shuttleOwnerId;
     
     public string spell_03_Code = "151";
     public bool readyToFire = false;
@@ -87,7 +87,7 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
         localPlayer = GameObject.FindWithTag("Player");
         controller = localPlayer.GetComponent<CharacterController>();
         mavUnivMove = localPlayer.GetComponent<MAv_UniversalMove_01>();
-        scrpt = camera_01.GetComponent<WowCamera_003>();
+        wowCamScrpt = camera_01.GetComponent<WowCamera_003>();
     }
 
     void Update()
@@ -128,9 +128,9 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
         MA_SpellOwner owner = transform.root.GetComponent<MA_SpellOwner>();
         if (owner != null)
         {
-            shuttleId = owner.ownerCode;
+            shuttleOwnerId = owner.ownerCode;
             if (
-                shuttleId == smartFox.myUserId &&
+                shuttleOwnerId == smartFox.myUserId &&
                 !seatBusy
                )
             {
@@ -156,7 +156,7 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
 
                 if (camera_01 != null)
                 {
-                    scrpt.maxDistance = maxCamDistance;
+                    wowCamScrpt.maxDistance = maxCamDistance;
                 }
             }
         }
@@ -238,7 +238,7 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
 
         if (camera_01 != null)
         {
-            scrpt.maxDistance = maxCamDistanceOff;
+            wowCamScrpt.maxDistance = maxCamDistanceOff;
         }
         seatBusy = false;
         if (anim06 != null)
@@ -291,7 +291,7 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
                         int triggererId = int.Parse(splitString[4]);
                         string otherP = splitString[5];
 
-                        if (triggererId != smartFox.myUserId && spell_Code.Equals("151"))
+                        if (triggererId != smartFox.myUserId && spell_Code.Equals(spell_03_Code))
                         {
                             ManageRemotePlayersOnSeat(triggererId, onOff); // passe par ici car il y en a aussi quin n'ont pas le YouReMO.
                         }
