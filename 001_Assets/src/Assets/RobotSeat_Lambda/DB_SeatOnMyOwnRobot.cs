@@ -392,7 +392,7 @@ public class DB_SeatOnMyOwnRobot : MonoBehaviour
 
                     print("recois dans OnSt, state = " + stateOn + ", owner id = " + idOwner + ", owner name = " + ownerName + "pour spell " + spellResponseOn);
 
-                    if (idOwner != smartFox.myUserId && spellResponseOn.Equals(spell_04_Code)){
+                    if (idOwner != smartFox.myUserId && spellResponseOn.Equals("152")){
 
                         ManageRemotePlayersOnSeat(idOwner, stateOn);
 

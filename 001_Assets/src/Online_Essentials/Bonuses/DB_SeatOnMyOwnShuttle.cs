@@ -291,7 +291,7 @@ public class DB_SeatOnMyOwnShuttle : MonoBehaviour
                         int triggererId = int.Parse(splitString[4]);
                         string otherP = splitString[5];
 
-                        if (triggererId != smartFox.myUserId && spell_Code.Equals(spell_03_Code))
+                        if (triggererId != smartFox.myUserId && spell_Code.Equals("151"))
                         {
                             ManageRemotePlayersOnSeat(triggererId, onOff); // passe par ici car il y en a aussi quin n'ont pas le YouReMO.
                         }
